@@ -1,0 +1,68 @@
+using Microsoft.Xna.Framework.Graphics;
+using System.Collections.Generic;
+using Microsoft.Xna.Framework;
+
+namespace Physics_Playground
+{
+    public class GameFixedJoint : GameJoint
+    {
+        private FixedRevoluteJoint fixedRevoluteJoint;
+
+        /// <summary>
+        /// anchor is an offset from the body's position; the fixed world point is body.Position +
+        /// anchor at creation time.
+        /// </summary>
+        public GameFixedJoint(Body body, Vector2 anchor)
+        {
+            fixedRevoluteJoint = JointFactory.Instance.CreateFixedRevoluteJoint(Global.PhysicsSimulator, body, body.Position + anchor);
+            Body1 = body;
+        }
+
+        public override bool CollidesWith(Geom geom)
+        {
+            // True when the geometry contains the joint's world anchor point.
+            return geom.Collide(fixedRevoluteJoint.Anchor);
+        }
+
+        public override void Draw(SpriteBatch spriteBatch)
+        {
+            if (!selected)
+            {
+                Global.DrawSingleJoint(spriteBatch, Camera.GetLocalPosition(fixedRevoluteJoint.Anchor));
+            }
+            else
+            {
+                Global.DrawSingleJoint(spriteBatch, Camera.GetLocalPosition(fixedRevoluteJoint.Anchor), Color.Red);
+            }
+        }
+
+        public override void Remove()
+        {
+            Global.PhysicsSimulator.Remove(fixedRevoluteJoint);
+            // Flags the joint via remove after detaching it from the simulator.
+            remove = true;
+        }
+
+        public override JointInfo GetInfo(List<GameObject> gameObjects)
+        {
+            JointInfo temp = new JointInfo();
+            temp.Type = "Single";
+
+            // Stores the list index of the pinned body; if several entries share the body, the
+            // last one wins.
+            foreach (GameObject body in gameObjects)
+            {
+                if (body.Body == Body1)
+                {
+                    temp.Body1 = gameObjects.IndexOf(body);
+                }
+            }
+
+            // Saves the absolute world anchor, not the offset given to the constructor.
+            temp.Anchor1 = fixedRevoluteJoint.Anchor;
+            temp.Visible = visible;
+
+            return temp;
+        }
+    }
+}

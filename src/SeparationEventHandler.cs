@@ -1,0 +1,4 @@
+namespace Physics_Playground
+{
+    public delegate void SeparationEventHandler(Geom geometry1, Geom geometry2);
+}
