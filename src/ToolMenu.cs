@@ -25,7 +25,7 @@ namespace Physics_Playground
         public SelectObjectTool selectObjectTool;
         public SelectJointTool selectJointTool;
         public SelectSpringTool selectSpringTool;
-        public DragTool dragTool;
+        public PullTool dragTool;
         public RotateTool rotateTool;
 
         // Pens
@@ -50,7 +50,7 @@ namespace Physics_Playground
             selectObjectTool = new SelectObjectTool();
             selectJointTool = new SelectJointTool();
             selectSpringTool = new SelectSpringTool();
-            dragTool = new DragTool();
+            dragTool = new PullTool();
             rotateTool = new RotateTool();
 
             // Create pens

@@ -32,7 +32,7 @@ namespace Physics_Playground
 
         private Texture2D leftUI;
 
-        public DragTool dragTool;
+        public PullTool dragTool;
         public RotateTool rotateTool;
         public EraseTool eraseTool;
         public RectanglePen rectPen;
@@ -55,7 +55,7 @@ namespace Physics_Playground
 
             leftUI = Global.leftUITexture;
 
-            dragTool = new DragTool();
+            dragTool = new PullTool();
             rotateTool = new RotateTool();
             eraseTool = new EraseTool();
             rectPen = new RectanglePen();

@@ -1,0 +1,4 @@
+namespace Physics_Playground
+{
+    public class Contact { }
+}

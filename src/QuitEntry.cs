@@ -1,0 +1,7 @@
+namespace Physics_Playground
+{
+    public class QuitEntry : MenuEntry
+    {
+        public QuitEntry() : base("Quit", Global.PauseFont) { }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Physics_Playground
+{
+    public class StorageDeviceManager
+    {
+    }
+}

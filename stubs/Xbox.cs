@@ -1,0 +1,2 @@
+namespace Microsoft.Xna.Framework.Storage { }
+namespace Microsoft.Xna.Framework.GamerServices { }
