@@ -3,9 +3,60 @@ using Microsoft.Xna.Framework.Graphics;
 
 namespace Physics_Playground
 {
+    /// <summary>
+    /// Builds the bordered shape textures the brushes draw. Pixels outside a circle are
+    /// transparent; the border is one pixel wide.
+    /// </summary>
     public static class DrawingHelper
     {
-        public static Texture2D CreateCircleTexture(GraphicsDevice graphicsDevice, int radius, Color color, Color borderColor) { return null; }
-        public static Texture2D CreateRectangleTexture(GraphicsDevice graphicsDevice, int width, int height, Color color, Color borderColor) { return null; }
+        /// <summary>
+        /// The texture is radius * 2 + 1 pixels square, centred on the middle pixel.
+        /// </summary>
+        public static Texture2D CreateCircleTexture(GraphicsDevice graphicsDevice, int radius, Color color, Color borderColor)
+        {
+            int diameter = radius * 2 + 1;
+            Color[] data = new Color[diameter * diameter];
+            float outer = (radius + 0.5f) * (radius + 0.5f);
+            float inner = (radius - 0.5f) * (radius - 0.5f);
+
+            for (int y = 0; y < diameter; y++)
+            {
+                for (int x = 0; x < diameter; x++)
+                {
+                    float distance = (x - radius) * (x - radius) + (y - radius) * (y - radius);
+                    if (distance < inner)
+                        data[y * diameter + x] = color;
+                    else if (distance < outer)
+                        data[y * diameter + x] = borderColor;
+                    else
+                        data[y * diameter + x] = Color.Transparent;
+                }
+            }
+
+            Texture2D texture = new Texture2D(graphicsDevice, diameter, diameter);
+            texture.SetData(data);
+            return texture;
+        }
+
+        public static Texture2D CreateRectangleTexture(GraphicsDevice graphicsDevice, int width, int height, Color color, Color borderColor)
+        {
+            Color[] data = new Color[width * height];
+
+            for (int y = 0; y < height; y++)
+            {
+                for (int x = 0; x < width; x++)
+                {
+                    // The outermost ring of pixels is the border.
+                    if (x == 0 || y == 0 || x == width - 1 || y == height - 1)
+                        data[y * width + x] = borderColor;
+                    else
+                        data[y * width + x] = color;
+                }
+            }
+
+            Texture2D texture = new Texture2D(graphicsDevice, width, height);
+            texture.SetData(data);
+            return texture;
+        }
     }
 }
