@@ -24,7 +24,6 @@ namespace PhysicsPlayground.Tests
             });
             thread.IsBackground = true;
             thread.Start();
-            Run(g => { });
         }
 
         public static void Run(Action<Game1> action)
