@@ -2,11 +2,56 @@ using Microsoft.Xna.Framework;
 
 namespace Physics_Playground
 {
-    public abstract class Spring { public bool IsDisposed; }
+    /// <summary>
+    /// A force element; the simulator drops it once IsDisposed is set.
+    /// </summary>
+    public abstract class Spring
+    {
+        public bool IsDisposed;
+        internal abstract void ApplyForce();
+    }
+
+    /// <summary>
+    /// Pulls AttachPoint1 on Body1 and AttachPoint2 on Body2 (body-local) towards RestLength apart,
+    /// with damping on their relative speed along the spring.
+    /// </summary>
     public class LinearSpring : Spring
     {
         public Body Body1, Body2;
         public Vector2 AttachPoint1, AttachPoint2;
         public float RestLength, SpringConstant, DampingConstant;
+
+        internal LinearSpring(Body body1, Vector2 attachPoint1, Body body2, Vector2 attachPoint2, float springConstant, float dampingConstant)
+        {
+            Body1 = body1;
+            Body2 = body2;
+            AttachPoint1 = attachPoint1;
+            AttachPoint2 = attachPoint2;
+            SpringConstant = springConstant;
+            DampingConstant = dampingConstant;
+            Vector2 p1, p2;
+            body1.GetWorldPosition(ref attachPoint1, out p1);
+            body2.GetWorldPosition(ref attachPoint2, out p2);
+            RestLength = Vector2.Distance(p1, p2);
+        }
+
+        internal override void ApplyForce()
+        {
+            Vector2 p1, p2;
+            Body1.GetWorldPosition(ref AttachPoint1, out p1);
+            Body2.GetWorldPosition(ref AttachPoint2, out p2);
+            Vector2 arm1 = p1 - Body1.Position, arm2 = p2 - Body2.Position;
+            Vector2 direction = p2 - p1;
+            float length = direction.Length();
+            if (length < 1e-4f)
+                return;
+            direction /= length;
+            float speed = Vector2.Dot(Body2.VelocityAt(arm2) - Body1.VelocityAt(arm1), direction);
+            Vector2 force = (SpringConstant * (length - RestLength) + DampingConstant * speed) * direction;
+            Body1.springForce += force;
+            Body1.springTorque += Calculator.Cross(arm1, force);
+            Body2.springForce -= force;
+            Body2.springTorque -= Calculator.Cross(arm2, force);
+        }
     }
 }

@@ -1,0 +1,103 @@
+using System;
+using Microsoft.Xna.Framework;
+using Physics_Playground;
+using Xunit;
+
+namespace PhysicsPlayground.Tests
+{
+    public class PhysicsTests
+    {
+        static Body Box(PhysicsSimulator sim, Vector2 position, float width, float height, bool isStatic = false, int group = 0)
+        {
+            Body body = BodyFactory.Instance.CreateRectangleBody(sim, width, height, width * height * 0.001f);
+            body.Position = position;
+            body.IsStatic = isStatic;
+            GeomFactory.Instance.CreateRectangleGeom(sim, body, width, height).CollisionGroup = group;
+            return body;
+        }
+
+        static void Run(PhysicsSimulator sim, float seconds)
+        {
+            for (int i = 0; i < seconds * 60; i++)
+                sim.Update(1 / 60f);
+        }
+
+        [Fact]
+        public void BoxFallsAndRestsOnStaticBoxWithoutJitter()
+        {
+            var sim = new PhysicsSimulator(new Vector2(0, 600));
+            Box(sim, new Vector2(0, 300), 400, 40, true);
+            Body box = Box(sim, new Vector2(30, 0), 100, 100);
+            Run(sim, 3);
+            float min = float.MaxValue, max = float.MinValue;
+            for (int i = 0; i < 60; i++)
+            {
+                sim.Update(1 / 60f);
+                min = Math.Min(min, box.Position.Y);
+                max = Math.Max(max, box.Position.Y);
+            }
+            Assert.InRange(max - min, 0, 1);
+            Assert.InRange(box.Position.Y, 229, 231);
+            Assert.InRange(box.Position.X, 29, 31);
+            Assert.InRange(box.Rotation, -0.01f, 0.01f);
+        }
+
+        [Fact]
+        public void PinJointKeepsLengthAndFixedJointKeepsPoint()
+        {
+            var sim = new PhysicsSimulator(new Vector2(0, 600));
+            Body anchor = Box(sim, Vector2.Zero, 20, 20, true);
+            Body pinned = Box(sim, new Vector2(200, 0), 40, 40);
+            PinJoint pin = JointFactory.Instance.CreatePinJoint(sim, anchor, Vector2.Zero, pinned, new Vector2(-20, -20));
+            Body hinged = Box(sim, new Vector2(-500, 0), 100, 20);
+            FixedRevoluteJoint hinge = JointFactory.Instance.CreateFixedRevoluteJoint(sim, hinged, new Vector2(-550, 0));
+            Run(sim, 2);
+            Vector2 local = pin.Anchor2, end, tip = new Vector2(-50, 0), hingePoint;
+            pinned.GetWorldPosition(ref local, out end);
+            Assert.InRange(end.Length(), Math.Sqrt(180 * 180 + 400) - 1.5, Math.Sqrt(180 * 180 + 400) + 1.5);
+            hinged.GetWorldPosition(ref tip, out hingePoint);
+            Assert.InRange(Vector2.Distance(hingePoint, hinge.Anchor), 0, 1.5);
+            Assert.True(Math.Abs(hinged.Rotation) > 0.5f);
+        }
+
+        [Fact]
+        public void DampedSpringSettlesAtRestLength()
+        {
+            var sim = new PhysicsSimulator(Vector2.Zero);
+            Body fixedEnd = Box(sim, Vector2.Zero, 20, 20, true);
+            Body box = Box(sim, new Vector2(150, 0), 40, 40);
+            LinearSpring spring = SpringFactory.Instance.CreateLinearSpring(sim, fixedEnd, Vector2.Zero, box, Vector2.Zero, 1000, 30);
+            box.Position = new Vector2(300, 0);
+            Run(sim, 5);
+            Assert.InRange(box.Position.Length(), spring.RestLength - 1, spring.RestLength + 1);
+        }
+
+        [Fact]
+        public void SameGroupAndRemovedBodiesPassThrough()
+        {
+            var sim = new PhysicsSimulator(new Vector2(0, 600));
+            Box(sim, new Vector2(0, 300), 2000, 40, true, 1);
+            Body sameGroup = Box(sim, new Vector2(-500, 0), 50, 50, false, 1);
+            Body otherGroup = Box(sim, new Vector2(0, 0), 50, 50, false, 2);
+            Body onRemoved = Box(sim, new Vector2(1500, 0), 50, 50);
+            Body removed = Box(sim, new Vector2(1500, 200), 100, 20, true);
+            sim.Remove(removed);
+            Run(sim, 2);
+            Assert.True(sameGroup.Position.Y > 400);
+            Assert.InRange(otherGroup.Position.Y, 250, 256);
+            Assert.True(onRemoved.Position.Y > 400);
+        }
+
+        [Fact]
+        public void CollidePointUsesCurrentRotation()
+        {
+            var sim = new PhysicsSimulator(Vector2.Zero);
+            Body body = BodyFactory.Instance.CreateRectangleBody(sim, 100, 20, 1);
+            Geom geom = GeomFactory.Instance.CreateRectangleGeom(sim, body, 100, 20);
+            body.Position = new Vector2(10, 10);
+            body.Rotation = MathHelper.PiOver2;
+            Assert.True(geom.Collide(new Vector2(10, 55)));
+            Assert.False(geom.Collide(new Vector2(55, 10)));
+        }
+    }
+}
