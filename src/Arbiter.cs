@@ -8,8 +8,8 @@ namespace Physics_Playground
     /// </summary>
     internal class Arbiter
     {
-        // Position correction: fraction per step, allowed overlap in pixels and the largest push-out speed.
-        private const float BiasFactor = 0.2f, Slop = 0.5f, MaxBias = 400;
+        // Position correction: share of the overlap removed per pass, allowed overlap and largest push in pixels.
+        private const float Correction = 0.2f, Slop = 0.5f, MaxCorrection = 5;
         // Slower approaches do not bounce, so resting objects stay put.
         private const float RestitutionThreshold = 40;
 
@@ -48,7 +48,7 @@ namespace Physics_Playground
             Contacts.Clear();
         }
 
-        public void PreStep(float inverseDt)
+        public void PreStep()
         {
             Body a = GeomA.Body, b = GeomB.Body;
             friction = (float)Math.Sqrt(GeomA.FrictionCoefficient * GeomB.FrictionCoefficient);
@@ -63,10 +63,12 @@ namespace Physics_Playground
                 float rtA = Calculator.Cross(c.ArmA, t), rtB = Calculator.Cross(c.ArmB, t);
                 c.MassNormal = 1 / (imA + imB + iiA * rnA * rnA + iiB * rnB * rnB);
                 c.MassTangent = 1 / (imA + imB + iiA * rtA * rtA + iiB * rtB * rtB);
-                c.Bias = Math.Min(MaxBias, BiasFactor * inverseDt * Math.Max(0, -c.Separation - Slop));
+                c.LocalA = c.ArmA;
+                Calculator.RotateVector(ref c.LocalA, -a.Rotation);
+                c.LocalB = c.ArmB;
+                Calculator.RotateVector(ref c.LocalB, -b.Rotation);
                 float approach = Vector2.Dot(b.VelocityAt(c.ArmB) - a.VelocityAt(c.ArmA), c.Normal);
-                if (approach < -RestitutionThreshold)
-                    c.Bias = Math.Max(c.Bias, -restitution * approach);
+                c.Bias = approach < -RestitutionThreshold ? -restitution * approach : 0;
                 Vector2 impulse = c.NormalImpulse * c.Normal + c.TangentImpulse * t;
                 a.ApplyImpulse(-impulse, c.ArmA);
                 b.ApplyImpulse(impulse, c.ArmB);
@@ -93,6 +95,30 @@ namespace Physics_Playground
                 impulse = (c.TangentImpulse - old) * t;
                 a.ApplyImpulse(-impulse, c.ArmA);
                 b.ApplyImpulse(impulse, c.ArmB);
+            }
+        }
+    
+        /// <summary>
+        /// Pushes the bodies apart along the contact normals, directly on their positions, so that
+        /// overlap is removed without adding speed.
+        /// </summary>
+        public void SolvePositions()
+        {
+            Body a = GeomA.Body, b = GeomB.Body;
+            float imA = a.InverseMass, imB = b.InverseMass, iiA = a.InverseInertia, iiB = b.InverseInertia;
+            foreach (Contact c in Contacts)
+            {
+                Vector2 armA = c.LocalA, armB = c.LocalB;
+                Calculator.RotateVector(ref armA, a.Rotation);
+                Calculator.RotateVector(ref armB, b.Rotation);
+                float separation = c.Separation + Vector2.Dot(b.Position + armB - a.Position - armA, c.Normal);
+                float error = MathHelper.Clamp(Correction * (separation + Slop), -MaxCorrection, 0);
+                float rnA = Calculator.Cross(armA, c.Normal), rnB = Calculator.Cross(armB, c.Normal);
+                Vector2 impulse = -error / (imA + imB + iiA * rnA * rnA + iiB * rnB * rnB) * c.Normal;
+                a.Position -= imA * impulse;
+                a.Rotation -= iiA * Calculator.Cross(armA, impulse);
+                b.Position += imB * impulse;
+                b.Rotation += iiB * Calculator.Cross(armB, impulse);
             }
         }
     }

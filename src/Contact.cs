@@ -15,7 +15,7 @@ namespace Physics_Playground
         internal int Id;
 
         // Solver state.
-        internal Vector2 ArmA, ArmB;
+        internal Vector2 ArmA, ArmB, LocalA, LocalB;
         internal float MassNormal, MassTangent, Bias;
         internal float NormalImpulse, TangentImpulse;
     }

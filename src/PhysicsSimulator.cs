@@ -11,7 +11,7 @@ namespace Physics_Playground
     public class PhysicsSimulator
     {
         private const float MaxMove = 8;
-        private const int MaxSubSteps = 16, Iterations = 10;
+        private const int MaxSubSteps = 16, Iterations = 10, PositionIterations = 4;
 
         public Vector2 Gravity;
         private readonly List<Body> bodies = new List<Body>();
@@ -133,7 +133,7 @@ namespace Physics_Playground
             }
 
             foreach (Arbiter arbiter in arbiters.Values)
-                arbiter.PreStep(inverseDt);
+                arbiter.PreStep();
             foreach (Joint joint in joints)
                 joint.PreStep(inverseDt);
             for (int i = 0; i < Iterations; i++)
@@ -151,6 +151,9 @@ namespace Physics_Playground
                 body.Position += body.LinearVelocity * dt;
                 body.Rotation += body.AngularVelocity * dt;
             }
+            for (int i = 0; i < PositionIterations; i++)
+                foreach (Arbiter arbiter in arbiters.Values)
+                    arbiter.SolvePositions();
         }
 
         /// <summary>
