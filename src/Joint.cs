@@ -12,6 +12,7 @@ namespace Physics_Playground
         protected const float BiasFactor = 0.2f;
         internal abstract void PreStep(float inverseDt);
         internal abstract void ApplyImpulse();
+        internal abstract bool Holds(Body body);
     }
 
     /// <summary>
@@ -52,6 +53,8 @@ namespace Physics_Playground
             Body1.ApplyImpulse(-impulse * direction, arm1);
             Body2.ApplyImpulse(impulse * direction, arm2);
         }
+
+        internal override bool Holds(Body body) { return body == Body1 || body == Body2; }
 
         internal override void ApplyImpulse()
         {
@@ -94,6 +97,8 @@ namespace Physics_Playground
             bias = -BiasFactor * inverseDt * (body.Position + arm - Anchor);
             body.ApplyImpulse(impulse, arm);
         }
+
+        internal override bool Holds(Body body) { return body == this.body; }
 
         internal override void ApplyImpulse()
         {

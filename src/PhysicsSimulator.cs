@@ -37,12 +37,19 @@ namespace Physics_Playground
         internal void Add(Joint joint) { joints.Add(joint); }
         internal void Add(Spring spring) { springs.Add(spring); }
 
+        /// <summary>
+        /// Also drops the body's geoms and the joints and springs that hold it.
+        /// </summary>
         public void Remove(Body body)
         {
             body.IsRemoved = true;
             bodies.Remove(body);
             geoms.RemoveAll(g => g.Body == body);
             broadPhase.ProcessDisposedGeoms();
+            joints.RemoveAll(j => j.Holds(body));
+            foreach (LinearSpring spring in springs)
+                spring.IsDisposed |= spring.Body1 == body || spring.Body2 == body;
+            springs.RemoveDisposed();
         }
 
         public void Remove(Geom geom)

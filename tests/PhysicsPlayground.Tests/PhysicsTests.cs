@@ -73,7 +73,7 @@ namespace PhysicsPlayground.Tests
         }
 
         [Fact]
-        public void SameGroupAndRemovedBodiesPassThrough()
+        public void SameGroupAndRemovedBodiesNeitherCollideNorHold()
         {
             var sim = new PhysicsSimulator(new Vector2(0, 600));
             Box(sim, new Vector2(0, 300), 2000, 40, true, 1);
@@ -81,6 +81,7 @@ namespace PhysicsPlayground.Tests
             Body otherGroup = Box(sim, new Vector2(0, 0), 50, 50, false, 2);
             Body onRemoved = Box(sim, new Vector2(1500, 0), 50, 50);
             Body removed = Box(sim, new Vector2(1500, 200), 100, 20, true);
+            JointFactory.Instance.CreatePinJoint(sim, removed, Vector2.Zero, onRemoved, Vector2.Zero);
             sim.Remove(removed);
             Run(sim, 2);
             Assert.True(sameGroup.Position.Y > 400);
