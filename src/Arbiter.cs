@@ -69,9 +69,19 @@ namespace Physics_Playground
                 Calculator.RotateVector(ref c.LocalB, -b.Rotation);
                 float approach = Vector2.Dot(b.VelocityAt(c.ArmB) - a.VelocityAt(c.ArmA), c.Normal);
                 c.Bias = approach < -RestitutionThreshold ? -restitution * approach : 0;
-                Vector2 impulse = c.NormalImpulse * c.Normal + c.TangentImpulse * t;
-                a.ApplyImpulse(-impulse, c.ArmA);
-                b.ApplyImpulse(impulse, c.ArmB);
+            }
+        }
+
+        /// <summary>
+        /// Applies last step's impulses again, after every pair's PreStep.
+        /// </summary>
+        public void WarmStart()
+        {
+            foreach (Contact c in Contacts)
+            {
+                Vector2 impulse = c.NormalImpulse * c.Normal + c.TangentImpulse * new Vector2(-c.Normal.Y, c.Normal.X);
+                GeomA.Body.ApplyImpulse(-impulse, c.ArmA);
+                GeomB.Body.ApplyImpulse(impulse, c.ArmB);
             }
         }
 

@@ -141,6 +141,8 @@ namespace Physics_Playground
 
             foreach (Arbiter arbiter in arbiters.Values)
                 arbiter.PreStep();
+            foreach (Arbiter arbiter in arbiters.Values)
+                arbiter.WarmStart();
             foreach (Joint joint in joints)
                 joint.PreStep(inverseDt);
             for (int i = 0; i < Iterations; i++)
