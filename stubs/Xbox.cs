@@ -1,2 +1,0 @@
-namespace Microsoft.Xna.Framework.Storage { }
-namespace Microsoft.Xna.Framework.GamerServices { }
