@@ -1,12 +1,84 @@
+using System.Collections.Generic;
+using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 
 namespace Physics_Playground
 {
+    /// <summary>
+    /// Draws a polygon: each A press marks a corner, and a press back on the first corner (within
+    /// 15 pixels) closes it once there are at least three.
+    /// </summary>
     public class PolygonPen : Tool
     {
-        public void HandleInput(Game1 game, GamePadState currInput, GamePadState prevInput, float dt) { }
-        public void Draw(SpriteBatch spriteBatch) { }
-        public void Reset(Game1 game) { }
+        /// <summary>
+        /// Corners in world coordinates, in the order they were marked.
+        /// </summary>
+        List<Vector2> corners = new List<Vector2>();
+        Rectangle defaultRectangle = new Rectangle(240, 0, 30, 30);
+        Vector2 tempCursorWorld;
+
+        public PolygonPen() { }
+
+        public void HandleInput(Game1 game, GamePadState currInput, GamePadState prevInput, float dt)
+        {
+            Camera.HandleInput(currInput, dt);
+
+            if (corners.Count == 0) { Cursor.UpdatePosition(currInput, dt); }
+            else { Cursor.UpdateBoundedPosition(currInput, dt); }
+
+            if (Cursor.IsNotInToolArea())
+            {
+                if (currInput.IsButtonDown(Buttons.A) && prevInput.IsButtonUp(Buttons.A))
+                {
+                    tempCursorWorld = Camera.GetWorldPosition(Cursor.Position);
+                    if (corners.Count > 0 && Vector2.Distance(tempCursorWorld, corners[0]) < 15)
+                    {
+                        // Closing on fewer than three corners is ignored.
+                        if (corners.Count > 2)
+                            FinishPolygon(game);
+                    }
+                    // A press on the last corner adds no corner.
+                    else if (corners.Count == 0 || Vector2.Distance(tempCursorWorld, corners[corners.Count - 1]) >= 15)
+                    {
+                        corners.Add(tempCursorWorld);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// The Poly's body sits at the corners' centroid, with its vertices relative to it.
+        /// </summary>
+        private void FinishPolygon(Game1 game)
+        {
+            Vector2 centroid = Vector2.Zero;
+            foreach (Vector2 corner in corners)
+                centroid += corner;
+            centroid /= corners.Count;
+
+            Vector2[] vertices = new Vector2[corners.Count];
+            for (int i = 0; i < corners.Count; i++)
+                vertices[i] = corners[i] - centroid;
+
+            game.gameObjects.Add(new Poly(vertices, centroid));
+            game.gameObjects[game.gameObjects.Count - 1].LoadContent(game.GraphicsDevice);
+            corners.Clear();
+        }
+
+        public void Draw(SpriteBatch spriteBatch)
+        {
+            // The outline so far, then a line from the last corner to the cursor.
+            for (int i = 1; i < corners.Count; i++)
+                Global.LineBrush.Draw(spriteBatch, Camera.GetLocalPosition(corners[i - 1]), Camera.GetLocalPosition(corners[i]));
+            if (corners.Count > 0)
+                Global.LineBrush.Draw(spriteBatch, Camera.GetLocalPosition(corners[corners.Count - 1]), Cursor.Position);
+            spriteBatch.Draw(Cursor.Texture, Cursor.Position, defaultRectangle, Color.White); // Cursor
+        }
+
+        public void Reset(Game1 game)
+        {
+            corners.Clear();
+        }
     }
 }
