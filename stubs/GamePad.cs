@@ -8,10 +8,10 @@ namespace Physics_Playground
     public static class GamePad
     {
         // Each key and the pad button it presses.
-        private static readonly Keys[] buttonKeys = { Keys.Enter, Keys.Space, Keys.Escape, Keys.Back, Keys.X, Keys.Y,
-            Keys.P, Keys.Tab, Keys.Q, Keys.I, Keys.K, Keys.J, Keys.L };
-        private static readonly Buttons[] keyButtons = { Buttons.A, Buttons.A, Buttons.B, Buttons.B, Buttons.X, Buttons.Y,
-            Buttons.Start, Buttons.Start, Buttons.Back, Buttons.DPadUp, Buttons.DPadDown, Buttons.DPadLeft, Buttons.DPadRight };
+        private static readonly Keys[] buttonKeys = { Keys.Enter, Keys.Space, Keys.Escape, Keys.Back, Keys.P, Keys.Tab,
+            Keys.I, Keys.K, Keys.J, Keys.L };
+        private static readonly Buttons[] keyButtons = { Buttons.A, Buttons.A, Buttons.B, Buttons.B, Buttons.Start, Buttons.Start,
+            Buttons.DPadUp, Buttons.DPadDown, Buttons.DPadLeft, Buttons.DPadRight };
 
         public static GamePadState GetState(PlayerIndex playerIndex)
         {
