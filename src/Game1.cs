@@ -303,9 +303,9 @@ namespace Physics_Playground
 
                 if (gameObject.copy)
                 {
+                    // GetCopy loads the copy's content itself.
                     gameObject.copy = false;
                     gameObjects.Add(gameObject.GetCopy(GraphicsDevice));
-                    gameObjects[gameObjects.Count - 1].LoadContent(GraphicsDevice);
                 }
 
                 if (gameObject.addCenterJoint)
@@ -527,7 +527,8 @@ namespace Physics_Playground
             float dt = (float)gameTime.ElapsedGameTime.TotalSeconds;
 
             GraphicsDevice.Clear(Color.White);
-            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied);
+            // Immediate, so polygons drawn through the GraphicsDevice land in call order.
+            spriteBatch.Begin(SpriteSortMode.Immediate, BlendState.NonPremultiplied);
 
             // The full-screen pages cover the background.
             background.Draw(spriteBatch);
