@@ -77,7 +77,8 @@ namespace Physics_Playground
             Global.PhysicsSimulator = new PhysicsSimulator(new Vector2(0, 600));
             Global.MenuSimulator = new PhysicsSimulator(Vector2.Zero);
 
-            Global.LineBrush = new LineBrush();
+            Global.LineBrush = new LineBrush(2, Color.Black);
+            Global.LineBrush.Load(GraphicsDevice);
             Global.pixelTexture = new Texture2D(GraphicsDevice, 1, 1);
             Global.pixelTexture.SetData(new[] { Color.White });
 
@@ -114,7 +115,7 @@ namespace Physics_Playground
             Global.waveBank = new WaveBank(Global.audioEngine, "Content/Audio/Wave Bank.xwb");
             Global.soundBank = new SoundBank(Global.audioEngine, "Content/Audio/Sound Bank.xsb");
 
-            Global.DeviceManager = new StorageDeviceManager();
+            Global.DeviceManager = new StorageDeviceManager(Global.playerIndex);
 
             // Menus read the fonts and textures above, and several make hit boxes in MenuSimulator.
             openingMenu = new OpeningMenu();

@@ -1,10 +1,11 @@
 using System.IO;
 using System.Xml.Serialization;
+using Microsoft.Xna.Framework.Storage;
 
 namespace Physics_Playground
 {
     /// <summary>
-    /// A saved scene, written with XmlSerializer to "slotN.xml" in the save container. Joints and
+    /// A saved scene, written with XmlSerializer to "SlotN.xml" in the save container. Joints and
     /// springs index Objects, so Objects must load first and in order.
     /// </summary>
     public class SceneInfo
@@ -15,15 +16,10 @@ namespace Physics_Playground
 
         static XmlSerializer serializer = new XmlSerializer(typeof(SceneInfo));
 
-        static string FileName(int slot)
-        {
-            // TODO container from StorageDeviceManager
-            return Path.Combine(Path.GetTempPath(), "slot" + slot + ".xml");
-        }
-
         public void Save(int slot)
         {
-            using (Stream stream = File.Create(FileName(slot)))
+            using (StorageContainer container = Global.DeviceManager.OpenContainer())
+            using (Stream stream = File.Create(StorageDeviceManager.SlotPath(container, slot)))
                 serializer.Serialize(stream, this);
         }
 
@@ -32,10 +28,14 @@ namespace Physics_Playground
         /// </summary>
         public static SceneInfo Load(int slot)
         {
-            if (!File.Exists(FileName(slot)))
-                return null;
-            using (Stream stream = File.OpenRead(FileName(slot)))
-                return (SceneInfo)serializer.Deserialize(stream);
+            using (StorageContainer container = Global.DeviceManager.OpenContainer())
+            {
+                string path = StorageDeviceManager.SlotPath(container, slot);
+                if (!File.Exists(path))
+                    return null;
+                using (Stream stream = File.OpenRead(path))
+                    return (SceneInfo)serializer.Deserialize(stream);
+            }
         }
     }
 }
