@@ -10,23 +10,23 @@ namespace Physics_Playground
     public static class DrawingHelper
     {
         /// <summary>
-        /// The texture is radius * 2 + 1 pixels square, centred on the middle pixel.
+        /// The texture is radius * 2 pixels square, so its centre, the brush's origin, falls on a
+        /// pixel corner and the circle draws sharp.
         /// </summary>
         public static Texture2D CreateCircleTexture(GraphicsDevice graphicsDevice, int radius, Color color, Color borderColor)
         {
-            int diameter = radius * 2 + 1;
+            int diameter = radius * 2;
             Color[] data = new Color[diameter * diameter];
-            float outer = (radius + 0.5f) * (radius + 0.5f);
-            float inner = (radius - 0.5f) * (radius - 0.5f);
 
             for (int y = 0; y < diameter; y++)
             {
                 for (int x = 0; x < diameter; x++)
                 {
-                    float distance = (x - radius) * (x - radius) + (y - radius) * (y - radius);
-                    if (distance < inner)
+                    // Distance from the centre to the middle of this pixel.
+                    float distance = Vector2.Distance(new Vector2(x + 0.5f, y + 0.5f), new Vector2(radius, radius));
+                    if (distance < radius - 1)
                         data[y * diameter + x] = color;
-                    else if (distance < outer)
+                    else if (distance < radius)
                         data[y * diameter + x] = borderColor;
                     else
                         data[y * diameter + x] = Color.Transparent;
