@@ -14,11 +14,11 @@ namespace Physics_Playground
         static Game1 game;
 
         static Vector2[] goals = {
-            new Vector2(440, 275), new Vector2(1150, 325), new Vector2(1150, 235), new Vector2(430, 600),
+            new Vector2(440, 275), new Vector2(1150, 375), new Vector2(1150, 235), new Vector2(760, 440),
             new Vector2(850, 545), new Vector2(440, 275), new Vector2(1160, 475), new Vector2(440, 584),
             new Vector2(1150, 440), new Vector2(440, 275), new Vector2(1200, 430), new Vector2(1005, 475),
-            new Vector2(1200, 530), new Vector2(450, 375), new Vector2(741, 372), new Vector2(1150, 390),
-            new Vector2(440, 575), new Vector2(1150, 375), new Vector2(1150, 500), new Vector2(1210, 380) };
+            new Vector2(1210, 520), new Vector2(450, 375), new Vector2(810, 360), new Vector2(1150, 390),
+            new Vector2(440, 575), new Vector2(1150, 360), new Vector2(450, 300), new Vector2(1210, 380) };
 
         public static void Load(Game1 game, int level)
         {
@@ -30,23 +30,22 @@ namespace Physics_Playground
                     Box(380, 300, 150, 100); Box(530, 368, 86, 32); Box(616, 300, 654, 100); Box(380, 200, 20, 100);
                     break;
                 case 2: // Push the ball up the ramp onto the ledge.
-                    Ball(450, 475, 25); Box(380, 500, 890, 40); Wedge(650, 500, 850, 350, 850, 500);
-                    Box(850, 350, 420, 150); Box(1250, 250, 20, 100);
+                    Ball(450, 475, 25); Box(380, 500, 890, 40); Wedge(600, 500, 900, 400, 900, 500);
+                    Box(900, 400, 370, 100); Box(1250, 300, 20, 100);
                     break;
                 case 3: // A plank across the gap up to the higher ledge, then a push.
                     Ball(450, 275, 25); Box(380, 300, 300, 420); Box(880, 260, 390, 460); Box(1250, 160, 20, 100);
                     break;
-                case 4: // Two circles tip the seesaw, and the ball rolls off its left end.
-                    Ball(885, 530, 15); Plank(513, 447.7f, 420, 12, 0.5475f, 0);
-                    Box(870, 569, 35, 20); Box(906, 430, 20, 160); Box(520, 575, 40, 20);
-                    Box(380, 620, 330, 30); Box(380, 520, 20, 100);
+                case 4: // Two circles roll down into the pit and fill it, so the ball rolls over them to the goal.
+                    Ball(1240, 365, 20); Wedge(500, 314, 760, 473, 500, 473); Box(500, 473, 260, 100); Box(760, 511, 80, 62);
+                    Box(840, 473, 430, 100); Wedge(1000, 473, 1270, 473, 1270, 380);
                     break;
                 case 5: // The fast ball flies over the basin unless a rectangle stops it.
                     Ball(405, 140, 20); Wedge(380, 150, 380, 450, 650, 450);
                     Box(380, 450, 420, 150); Box(800, 570, 100, 30); Box(900, 450, 200, 150);
                     break;
                 case 6: // Fill both pits on the way to the goal.
-                    Ball(1240, 165, 25); Wedge(1050, 300, 1270, 300, 1270, 180);
+                    Ball(1240, 125, 25); Wedge(1050, 300, 1270, 300, 1270, 140);
                     Box(380, 300, 220, 120); Box(700, 300, 140, 120); Box(940, 300, 330, 120);
                     Box(600, 380, 100, 40); Box(840, 380, 100, 40); Box(380, 200, 20, 100);
                     break;
@@ -77,15 +76,14 @@ namespace Physics_Playground
                     Box(950, 500, 110, 220); Box(1060, 400, 100, 320);
                     break;
                 case 13: // A hinged hammer swings down and knocks the heavy ball over the hump.
-                    Ball(875, 530, 40); Box(380, 570, 890, 150); Wedge(950, 570, 1050, 420, 1050, 570);
-                    Wedge(1050, 420, 1150, 570, 1050, 570); Box(1250, 400, 20, 170);
+                    Ball(880, 520, 40); Box(380, 560, 890, 160); Wedge(950, 560, 1070, 440, 1070, 560);
+                    Wedge(1070, 440, 1170, 560, 1070, 560); Box(1250, 390, 20, 170);
                     break;
                 case 14: // A sloping plank fixed by two hinges turns the falling ball onto the ledge.
                     Ball(1000, 60, 25); Box(380, 400, 450, 320); Box(380, 300, 20, 100);
                     break;
                 case 15: // A cup hung by joints from the circle catches the ball and swings it through the goal.
-                    Ball(405, 185, 25); Add(new Circle(new Vector2(755, 46), 45), true);
-                    Wedge(380, 200, 575, 290, 380, 290); Box(380, 680, 890, 40);
+                    Ball(680, 200, 25); Add(new Circle(new Vector2(755, 46), 45), true); Box(380, 680, 890, 40);
                     break;
                 case 16: // A sloping plank fixed by hinges over the void, then a push.
                     Ball(450, 475, 30); Box(380, 500, 350, 220); Box(1000, 420, 270, 300); Box(1250, 320, 20, 100);
@@ -95,16 +93,16 @@ namespace Physics_Playground
                     Box(680, 700, 140, 20); Box(820, 600, 140, 120); Box(380, 500, 20, 100);
                     break;
                 case 18: // A plank hung from the two pegs by joints carries the ball over the void.
-                    Ball(405, 240, 25); Wedge(380, 250, 380, 400, 600, 400); Box(380, 400, 220, 320);
+                    Ball(420, 229, 40); Wedge(380, 250, 380, 400, 600, 400); Box(380, 400, 220, 320);
                     Add(new Circle(new Vector2(650, 200), 15), true); Add(new Circle(new Vector2(950, 200), 15), true);
                     Box(1000, 400, 270, 320); Box(1250, 300, 20, 100);
                     break;
-                case 19: // A heavy circle tips the seesaw; a wedge gets the ball up the cliff.
-                    Ball(425, 455, 20); Plank(420, 428, 360, 12, -0.3f, 0); Box(380, 470, 30, 150);
-                    Box(380, 600, 620, 120); Box(1000, 540, 270, 180); Box(1250, 440, 20, 100);
+                case 19: // A heavy circle dropped on the seesaw's high end throws the ball up to the goal.
+                    Ball(455, 450, 20); Plank(430, 428, 340, 12, -0.3f);
+                    Box(380, 400, 38, 200); Box(418, 490, 40, 110); Box(760, 500, 40, 100); Box(380, 600, 620, 120);
                     break;
                 case 20: // A hinged hammer knocks the ball over the hump and a hinged bridge over the void.
-                    Ball(875, 530, 40); Box(380, 570, 690, 150); Wedge(950, 570, 1070, 450, 1070, 570);
+                    Ball(880, 520, 40); Box(380, 560, 690, 160); Wedge(950, 560, 1070, 440, 1070, 560);
                     Box(1170, 420, 100, 300); Box(1250, 320, 20, 100);
                     break;
             }
@@ -149,19 +147,19 @@ namespace Physics_Playground
         }
 
         /// <summary>
-        /// A dynamic plank turned by rotation and hinged at pivot along its length from its centre.
+        /// A dynamic plank turned by rotation and hinged at its centre.
         /// </summary>
-        static void Plank(float x, float y, float width, float height, float rotation, float pivot)
+        static void Plank(float x, float y, float width, float height, float rotation)
         {
             GameObject plank = Add(new Rect(new Vector2(x, y), new Vector2(width, height)), false);
             plank.Body.Rotation = rotation;
-            game.gameJoints.Add(new GameFixedJoint(plank.Body, pivot * new Vector2((float)System.Math.Cos(rotation), (float)System.Math.Sin(rotation))));
+            game.gameJoints.Add(new GameFixedJoint(plank.Body, Vector2.Zero));
         }
 
         /// <summary>
         /// A Poly from world points: its vertices are made local to their centroid, its position.
         /// </summary>
-        public static Poly Polygon(Vector2[] points)
+        static Poly Polygon(Vector2[] points)
         {
             float area = 0;
             Vector2 centroid = Vector2.Zero;

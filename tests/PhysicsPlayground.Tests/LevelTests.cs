@@ -1,0 +1,128 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input;
+using Physics_Playground;
+using Xunit;
+
+namespace PhysicsPlayground.Tests
+{
+    public class LevelTests
+    {
+        static GamePadState Pad(params Buttons[] buttons)
+        {
+            return new GamePadState(Vector2.Zero, Vector2.Zero, 0, 0, buttons);
+        }
+
+        static void Frame(Game1 game, GamePadState state)
+        {
+            game.prevInput = game.currInput;
+            game.currInput = state;
+            game.UpdateScreen(1 / 60f, new GameTime());
+        }
+
+        static void Press(Game1 game, Buttons button)
+        {
+            Frame(game, Pad());
+            Frame(game, Pad(button));
+        }
+
+        static void Click(Game1 game, float x, float y)
+        {
+            Cursor.Position = new Vector2(x, y);
+            Press(game, Buttons.A);
+        }
+
+        /// <summary>
+        /// Opens the level grid with every level unlocked, goes back to its first cell, then moves
+        /// to the level and chooses it.
+        /// </summary>
+        static void ChooseLevel(Game1 game, int level)
+        {
+            game.screenState = ScreenState.LevelSelection;
+            Global.LevelsUnlocked = 20;
+            for (int i = 0; i < 4; i++) { Press(game, Buttons.DPadUp); Press(game, Buttons.DPadLeft); }
+            for (int i = 1; i < level; i++) Press(game, Buttons.DPadRight);
+            Press(game, Buttons.A);
+            Global.LevelsUnlocked = level;
+        }
+
+        static bool PlayUntilWon(Game1 game)
+        {
+            for (int i = 0; i < 900 && game.screenState == ScreenState.LevelPlay; i++)
+                Frame(game, Pad());
+            return game.screenState == ScreenState.FinishedLevel;
+        }
+
+        [Fact]
+        public void LevelOneIsWonByTheHintedRectangleAndPlay()
+        {
+            GameHost.Run(game =>
+            {
+                ChooseLevel(game, 1);
+                Assert.Equal(ScreenState.LevelPlay, game.screenState);
+                Click(game, 185, 233); // the rectangle tool
+                Click(game, 532, 72);
+                Click(game, 614, 140);
+                Assert.Equal(game.levelObjects.Count + 1, game.gameObjects.Count);
+                Click(game, 172, 96); // play
+
+                Assert.True(PlayUntilWon(game));
+                Assert.Equal(2, Global.LevelsUnlocked);
+                Press(game, Buttons.A);
+                Assert.Equal(ScreenState.LevelSelection, game.screenState);
+            });
+        }
+
+        [Fact]
+        public void LevelTwoIsWonByPushingTheBall()
+        {
+            GameHost.Run(game =>
+            {
+                ChooseLevel(game, 2);
+                Click(game, 172, 96);
+                Vector2 ball = game.levelObjects[0].Body.Position;
+                Click(game, ball.X, ball.Y);
+
+                Assert.True(PlayUntilWon(game));
+                Assert.Equal(3, Global.LevelsUnlocked);
+                game.ClearScene();
+            });
+        }
+
+        [Fact]
+        public void LockedLevelCannotBeChosen()
+        {
+            GameHost.Run(game =>
+            {
+                ChooseLevel(game, 1);
+                game.ClearScene();
+                game.screenState = ScreenState.LevelSelection;
+                Global.LevelsUnlocked = 1;
+                Press(game, Buttons.DPadRight);
+                Press(game, Buttons.DPadDown);
+                Press(game, Buttons.A);
+
+                Assert.Equal(ScreenState.LevelPlay, game.screenState);
+                Assert.Equal(1, Global.CurrentLevel);
+                game.ClearScene();
+            });
+        }
+
+        [Fact]
+        public void ToolCannotBePickedBeforeItsLevel()
+        {
+            GameHost.Run(game =>
+            {
+                ToolMenuLevel menu = game.toolMenuLevel;
+                menu.toolType = ToolType.Rectangle;
+                Cursor.Position = new Vector2(248, 233); // the circle tool
+                Global.CurrentLevel = 3;
+                menu.HandleInput(Pad(Buttons.A), Pad());
+                Assert.Equal(ToolType.Rectangle, menu.toolType);
+
+                Global.CurrentLevel = 4;
+                menu.HandleInput(Pad(Buttons.A), Pad());
+                Assert.Equal(ToolType.Circle, menu.toolType);
+            });
+        }
+    }
+}
