@@ -31,35 +31,35 @@ namespace Physics_Playground
         /// </summary>
         static void Contraption(Game1 game)
         {
-            GameObject wheel = Ball(game, 600, 450, 50);
-            GameObject rod = Box(game, 760, 450, 240, 14);
-            GameObject lever = Box(game, 880, 460, 16, 300);
+            GameObject wheel = Ball(game, 600, 490, 50);
+            GameObject rod = Box(game, 720, 440, 240, 14);
+            GameObject lever = Box(game, 840, 460, 16, 320);
             wheel.Geom.CollisionGroup = rod.Geom.CollisionGroup = lever.Geom.CollisionGroup = 1;
-            Fix(game, wheel, 600, 450);
-            Fix(game, lever, 880, 310);
-            Pin(game, wheel, rod, 640, 450);
-            Pin(game, rod, lever, 880, 450);
+            Fix(game, wheel, 600, 490);
+            Fix(game, lever, 840, 300);
+            Pin(game, wheel, rod, 600, 440);
+            Pin(game, rod, lever, 840, 440);
             SetMotor(wheel, Direction.Clockwise, 2, 1000000);
-            for (int i = 0; i < 5; i++)
-                Box(game, 975 + i * 55, 610, 14, 100);
+            for (int i = 0; i < 6; i++)
+                Box(game, 937 + i * 55, 610, 14, 100);
         }
 
         /// <summary>
-        /// A block drops on the short end of an arm hinged near its right end, which flings the
-        /// ball from the long end, resting on a post, up and to the right.
+        /// A block drops on the short end of a tilted arm hinged near its right end; the long end,
+        /// resting on the ground, swings up until the short end hits a post and flings the ball held by
+        /// its lip up and to the right.
         /// </summary>
         static void Catapult(Game1 game)
         {
-            GameObject arm = Box(game, 700, 590, 400, 14);
-            GameObject stand = Box(game, 800, 628, 20, 64);
+            GameObject arm = Add(game, new Poly(new Vector2[] { new Vector2(-200, -30), new Vector2(-188, -30), new Vector2(-188, -7), new Vector2(200, -7), new Vector2(200, 7), new Vector2(-200, 7) }, new Vector2(707, 577)));
+            arm.Body.Rotation = -0.38f;
             arm.Density = 0.0003f;
-            stand.Body.IsStatic = Box(game, 510, 629, 30, 62).Body.IsStatic = true;
+            GameObject stand = Box(game, 800, 600, 20, 120);
+            stand.Body.IsStatic = Box(game, 885, 625, 30, 70).Body.IsStatic = true;
             arm.Geom.CollisionGroup = stand.Geom.CollisionGroup = 1;
-            Fix(game, arm, 800, 590);
-            Ball(game, 520, 568, 15);
-            Box(game, 860, 300, 100, 100);
-            for (int i = 0; i < 4; i++)
-                Box(game, 1180, 640 - i * 40, 40, 40);
+            Fix(game, arm, 800, 540);
+            Ball(game, 538, 620, 15);
+            Box(game, 880, 320, 100, 100);
         }
 
         /// <summary>
@@ -114,8 +114,8 @@ namespace Physics_Playground
             Box(game, 880, 610, 40, 100);
             Box(game, 800, 550, 260, 20);
             for (int row = 0; row < 3; row++)
-                for (int i = 0; i < 5 - 2 * row; i++)
-                    Box(game, 720 + 40 * (row + i), 520 - 40 * row, 40, 40);
+                for (int i = 0; i < 5 - row; i++)
+                    Box(game, 720 + 40 * i + 20 * row, 520 - 40 * row, 40, 40);
         }
 
         /// <summary>
@@ -130,8 +130,16 @@ namespace Physics_Playground
             plunger.Geom.FrictionCoefficient = 0;
             SpringBetween(game, breech, plunger, 300, 0).linearSpring.RestLength += 60;
             Ball(game, 496, 474, 15);
+            Tower(game, 1120);
+        }
+
+        /// <summary>
+        /// Four boxes stacked at x, staggered so that their corners do not meet.
+        /// </summary>
+        static void Tower(Game1 game, float x)
+        {
             for (int i = 0; i < 4; i++)
-                Box(game, 1120, 640 - i * 40, 40, 40);
+                Box(game, x + i % 2 * 6, 640 - i * 40, 40, 40);
         }
 
         static GameObject Add(Game1 game, GameObject gameObject)

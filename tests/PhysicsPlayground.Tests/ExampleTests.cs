@@ -1,5 +1,6 @@
 using System.Linq;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input;
 using Physics_Playground;
 using Xunit;
 
@@ -7,6 +8,22 @@ namespace PhysicsPlayground.Tests
 {
     public class ExampleTests
     {
+        static void Frame(Game1 game, params Buttons[] buttons)
+        {
+            game.prevInput = game.currInput;
+            game.currInput = new GamePadState(Vector2.Zero, Vector2.Zero, 0, 0, buttons);
+            game.UpdateScreen(1 / 60f, new GameTime());
+        }
+
+        static void Press(Game1 game, Buttons button)
+        {
+            Frame(game);
+            Frame(game, button);
+        }
+
+        /// <summary>
+        /// Chooses each example in the Examples menu, presses play and plays two seconds.
+        /// </summary>
         [Fact]
         public void EachExampleMovesWhenPlayed()
         {
@@ -14,18 +31,18 @@ namespace PhysicsPlayground.Tests
             {
                 for (int example = 1; example <= 6; example++)
                 {
-                    Global.PhysicsSimulator = new PhysicsSimulator(new Vector2(0, 600));
-                    game.gameObjects.Clear();
-                    game.gameJoints.Clear();
-                    game.gameSprings.Clear();
-                    Examples.Load(game, example);
+                    game.screenState = ScreenState.Examples;
+                    game.examplesMenu.Reset();
+                    for (int i = 1; i < example; i++)
+                        Press(game, Buttons.DPadDown);
+                    Press(game, Buttons.A);
+                    Assert.Equal(ScreenState.Sandbox, game.screenState);
                     Vector2[] start = game.gameObjects.Select(o => o.Body.Position).ToArray();
+                    Cursor.Position = new Vector2(172, 96);
+                    Press(game, Buttons.A);
+                    Assert.Equal(SimulationState.Play, game.simState);
                     for (int frame = 0; frame < 120; frame++)
-                    {
-                        foreach (GameObject gameObject in game.gameObjects)
-                            gameObject.UpdateMotor();
-                        Global.PhysicsSimulator.Update(1 / 60f);
-                    }
+                        Frame(game);
                     float[] moved = game.gameObjects.Select((o, i) => Vector2.Distance(o.Body.Position, start[i])).ToArray();
                     Assert.True(moved.Count(d => d > 20) >= 2, "example " + example + " moved " + string.Join(", ", moved));
                     Assert.All(moved, d => Assert.True(d < 2000, "example " + example + " flew off"));
