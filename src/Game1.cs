@@ -361,12 +361,7 @@ namespace Physics_Playground
                     gameObject.SetInfo();
             }
             else if (simState == SimulationState.Restart && posedObjects != null)
-            {
-                foreach (GameObject gameObject in posedObjects)
-                    if (gameObjects.Contains(gameObject))
-                        gameObject.Reset();
-                posedObjects = null;
-            }
+                ResetPoses();
 
             if (simState == SimulationState.Play)
             {
@@ -374,6 +369,14 @@ namespace Physics_Playground
                     gameObject.UpdateMotor();
                 Global.PhysicsSimulator.Update(dt);
             }
+        }
+
+        private void ResetPoses()
+        {
+            foreach (GameObject gameObject in posedObjects)
+                if (gameObjects.Contains(gameObject))
+                    gameObject.Reset();
+            posedObjects = null;
         }
 
         private Tool GetTool(ToolType toolType)
@@ -430,7 +433,15 @@ namespace Physics_Playground
             }
 
             background.Update(dt);
+            SimulationState previous = simState;
             UpdateSimulation(dt);
+
+            // As level one's hints tell, pause is Stop (the level's objects go back) and restart is
+            // Clear (the level starts again without the player's shapes).
+            if (simState == SimulationState.Pause && previous == SimulationState.Play)
+                ResetPoses();
+            else if (simState == SimulationState.Restart && previous != SimulationState.Restart)
+                StartLevel(Global.CurrentLevel);
 
             // Shapes are drawn while stopped; during play the ball can only be pushed.
             if (simState == SimulationState.Play)

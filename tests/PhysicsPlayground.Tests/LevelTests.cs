@@ -89,6 +89,30 @@ namespace PhysicsPlayground.Tests
         }
 
         [Fact]
+        public void StopPutsTheLevelBackAndClearDropsThePlayersShapes()
+        {
+            GameHost.Run(game =>
+            {
+                ChooseLevel(game, 2);
+                Vector2 start = game.levelObjects[0].Body.Position;
+                Click(game, 172, 96); // play
+                Click(game, start.X, start.Y); // push
+                for (int i = 0; i < 30; i++) Frame(game, Pad());
+                Click(game, 232, 96); // stop
+                Assert.Equal(start, game.levelObjects[0].Body.Position);
+
+                Click(game, 185, 233); // the rectangle tool
+                Click(game, 700, 100);
+                Click(game, 760, 160);
+                int levelCount = game.levelObjects.Count;
+                Click(game, 322, 96); // clear
+                Assert.Equal(levelCount, game.gameObjects.Count);
+                Assert.Equal(SimulationState.Pause, game.simState);
+                game.ClearScene();
+            });
+        }
+
+        [Fact]
         public void LockedLevelCannotBeChosen()
         {
             GameHost.Run(game =>
