@@ -19,8 +19,18 @@ namespace Physics_Playground
 
         public void Collide(Geom geomA, Geom geomB, ContactList contactList)
         {
-            AddContacts(geomA, geomB, 1, 0, contactList);
-            AddContacts(geomB, geomA, -1, 1, contactList);
+            // When the later geom's centre is inside the other (as a copy placed over its original), the
+            // vertices cancel out or push the wrong way; the centre alone pushes it out.
+            if (geomB.Collide(geomB.Body.Position))
+            {
+                AddContact(geomB.Body.Position, geomA, -1, -1, contactList);
+                if (contactList.Count > 0)
+                    return;
+            }
+            for (int i = 0; i < geomA.WorldVertices.Length; i++)
+                AddContact(geomA.WorldVertices[i], geomB, 1, i * 2, contactList);
+            for (int i = 0; i < geomB.WorldVertices.Length; i++)
+                AddContact(geomB.WorldVertices[i], geomA, -1, i * 2 + 1, contactList);
             if (contactList.Count > MaxContacts)
             {
                 contactList.Sort((c1, c2) => c1.Separation.CompareTo(c2.Separation));
@@ -31,31 +41,27 @@ namespace Physics_Playground
         }
 
         /// <summary>
-        /// Contacts for the vertices of geom inside other; sign turns other's outward normal into the
-        /// pair's normal (from its first geom to its second).
+        /// A contact if the point lies inside other; sign turns other's outward normal into the pair's
+        /// normal (from its first geom to its second).
         /// </summary>
-        private void AddContacts(Geom geom, Geom other, float sign, int side, ContactList contactList)
+        private void AddContact(Vector2 point, Geom other, float sign, int id, ContactList contactList)
         {
-            for (int i = 0; i < geom.WorldVertices.Length; i++)
-            {
-                Vector2 vertex = geom.WorldVertices[i];
-                if (!other.AABB.Contains(ref vertex))
-                    continue;
-                Vector2 local = other.ToLocal(vertex);
-                Feature feature;
-                if (!other.Grid.Intersect(ref local, out feature))
-                    continue;
-                Contact contact = pool.Fetch();
-                contact.Position = vertex;
-                contact.Normal = feature.Normal;
-                Calculator.RotateVector(ref contact.Normal, other.Body.Rotation);
-                contact.Normal *= -sign;
-                contact.Separation = feature.Distance;
-                contact.Id = i * 2 + side;
-                contact.NormalImpulse = 0;
-                contact.TangentImpulse = 0;
-                contactList.Add(contact);
-            }
+            if (!other.AABB.Contains(ref point))
+                return;
+            Vector2 local = other.ToLocal(point);
+            Feature feature;
+            if (!other.Grid.Intersect(ref local, out feature))
+                return;
+            Contact contact = pool.Fetch();
+            contact.Position = point;
+            contact.Normal = feature.Normal;
+            Calculator.RotateVector(ref contact.Normal, other.Body.Rotation);
+            contact.Normal *= -sign;
+            contact.Separation = feature.Distance;
+            contact.Id = id;
+            contact.NormalImpulse = 0;
+            contact.TangentImpulse = 0;
+            contactList.Add(contact);
         }
 
         public bool Intersect(Geom geom, ref Vector2 point)

@@ -49,14 +49,18 @@ namespace Physics_Playground
 
     /// <summary>
     /// Makes geoms for a body and adds them to the simulator. A grid size of 0 is chosen from the shape.
+    /// Edges are subdivided so that vertices lie inside a geom resting on another even when edges line up.
     /// </summary>
     public class GeomFactory
     {
         public static readonly GeomFactory Instance = new GeomFactory();
+        private const float MaxEdgeLength = 10;
 
         private static Geom Create(PhysicsSimulator physicsSimulator, Body body, Vector2[] vertices, float collisionGridSize)
         {
-            Geom geom = new Geom(body, vertices, collisionGridSize);
+            Vertices subdivided = new Vertices(vertices);
+            subdivided.SubDivideEdges(MaxEdgeLength);
+            Geom geom = new Geom(body, subdivided.ToArray(), collisionGridSize);
             physicsSimulator.Add(geom);
             return geom;
         }

@@ -23,13 +23,20 @@ namespace PhysicsPlayground.Tests
         }
 
         [Fact]
-        public void BoxFallsAndRestsOnStaticBoxWithoutJitter()
+        public void BoxesFallAndRestWithoutJitterOrSinking()
         {
             var sim = new PhysicsSimulator(new Vector2(0, 600));
             Box(sim, new Vector2(0, 300), 400, 40, true);
             Body box = Box(sim, new Vector2(30, 0), 100, 100);
+            // Equal boxes with matching edges dropped on each other, and a copy placed over its original.
+            Box(sim, new Vector2(1000, 300), 400, 40, true);
+            Body[] stack = new Body[4];
+            for (int i = 0; i < 4; i++)
+                stack[i] = Box(sim, new Vector2(1000, 255 - i * 45), 40, 40);
+            Box(sim, new Vector2(2000, 300), 400, 40, true);
+            Body original = Box(sim, new Vector2(2000, 260), 40, 40), copy = Box(sim, new Vector2(2000, 260), 40, 40);
             Run(sim, 3);
-            float min = float.MaxValue, max = float.MinValue;
+            float min = float.MaxValue, max = float.MinValue, top = stack[3].Position.Y;
             for (int i = 0; i < 60; i++)
             {
                 sim.Update(1 / 60f);
@@ -40,6 +47,9 @@ namespace PhysicsPlayground.Tests
             Assert.InRange(box.Position.Y, 229, 231);
             Assert.InRange(box.Position.X, 29, 31);
             Assert.InRange(box.Rotation, -0.01f, 0.01f);
+            Assert.InRange(stack[3].Position.Y, 139, 144);
+            Assert.InRange(stack[3].Position.Y - top, -0.5f, 0.5f);
+            Assert.True(Vector2.Distance(original.Position, copy.Position) > 30);
         }
 
         [Fact]
