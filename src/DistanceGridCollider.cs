@@ -21,9 +21,10 @@ namespace Physics_Playground
         {
             // When the later geom's centre is inside the other (as a copy placed over its original), the
             // vertices cancel out or push the wrong way; the centre alone pushes it out.
-            if (geomB.Collide(geomB.Body.Position))
+            Vector2 centre = geomB.Body.Position;
+            if (geomA.AABB.Contains(ref centre) && geomB.Collide(centre))
             {
-                AddContact(geomB.Body.Position, geomA, -1, -1, contactList);
+                AddContact(centre, geomA, -1, -1, contactList);
                 if (contactList.Count > 0)
                     return;
             }
