@@ -41,8 +41,8 @@ namespace Physics_Playground
                     Box(840, 473, 430, 100); Wedge(1000, 473, 1270, 473, 1270, 380);
                     break;
                 case 5: // The fast ball flies over the basin unless a rectangle stops it.
-                    Ball(405, 140, 20); Wedge(380, 150, 380, 450, 650, 450);
-                    Box(380, 450, 420, 150); Box(800, 570, 100, 30); Box(900, 450, 200, 150);
+                    Ball(405, 140, 20); Wedge(380, 150, 380, 450, 720, 450, 600, 420, 500, 330);
+                    Box(380, 450, 440, 150); Box(820, 570, 60, 30); Box(880, 450, 220, 150);
                     break;
                 case 6: // Fill both pits on the way to the goal.
                     Ball(1240, 125, 25); Wedge(1050, 300, 1270, 300, 1270, 140);
