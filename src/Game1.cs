@@ -317,14 +317,6 @@ namespace Physics_Playground
 
                 if (gameObject.remove)
                 {
-                    // The object's joints and springs go with it.
-                    foreach (GameJoint gameJoint in gameJoints)
-                        if (gameJoint.Body1 == gameObject.Body || gameJoint.Body2 == gameObject.Body)
-                            gameJoint.Remove();
-                    foreach (GameSpring gameSpring in gameSprings)
-                        if (gameSpring.linearSpring.Body1 == gameObject.Body || gameSpring.linearSpring.Body2 == gameObject.Body)
-                            gameSpring.Remove();
-
                     // Selections index the list, so they are cleared before it changes.
                     toolMenu.ResetPens();
                     Global.PhysicsSimulator.Remove(gameObject.Geom);
@@ -333,6 +325,14 @@ namespace Physics_Playground
                     i--;
                 }
             }
+
+            // Joints and springs go with their objects, whether a flag or the erase tool took them.
+            foreach (GameJoint gameJoint in gameJoints)
+                if (!HasBody(gameJoint.Body1) || (gameJoint.Body2 != null && !HasBody(gameJoint.Body2)))
+                    gameJoint.Remove();
+            foreach (GameSpring gameSpring in gameSprings)
+                if (!HasBody(gameSpring.linearSpring.Body1) || !HasBody(gameSpring.linearSpring.Body2))
+                    gameSpring.Remove();
 
             if (gameJoints.Exists(j => j.remove))
             {
@@ -344,6 +344,11 @@ namespace Physics_Playground
                 toolMenu.selectSpringTool.Reset(this);
                 gameSprings.RemoveAll(s => s.remove);
             }
+        }
+
+        private bool HasBody(Body body)
+        {
+            return gameObjects.Exists(o => o.Body == body);
         }
 
         /// <summary>
@@ -458,6 +463,7 @@ namespace Physics_Playground
             {
                 toolMenuLevel.HandleInput(currInput, prevInput);
                 GetLevelTool(toolMenuLevel.toolType).HandleInput(this, currInput, prevInput, dt);
+                HandleFlags();
             }
         }
         #endregion

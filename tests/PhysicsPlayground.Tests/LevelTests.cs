@@ -40,7 +40,8 @@ namespace PhysicsPlayground.Tests
             game.screenState = ScreenState.LevelSelection;
             Global.LevelsUnlocked = 20;
             for (int i = 0; i < 4; i++) { Press(game, Buttons.DPadUp); Press(game, Buttons.DPadLeft); }
-            for (int i = 1; i < level; i++) Press(game, Buttons.DPadRight);
+            for (int i = 0; i < (level - 1) / 5; i++) Press(game, Buttons.DPadDown);
+            for (int i = 0; i < (level - 1) % 5; i++) Press(game, Buttons.DPadRight);
             Press(game, Buttons.A);
             Global.LevelsUnlocked = level;
         }
@@ -108,6 +109,29 @@ namespace PhysicsPlayground.Tests
                 Click(game, 322, 96); // clear
                 Assert.Equal(levelCount, game.gameObjects.Count);
                 Assert.Equal(SimulationState.Pause, game.simState);
+                game.ClearScene();
+            });
+        }
+
+        [Fact]
+        public void ErasedShapeTakesItsHingeWithIt()
+        {
+            GameHost.Run(game =>
+            {
+                ChooseLevel(game, 13);
+                int objects = game.gameObjects.Count, joints = game.gameJoints.Count;
+                Click(game, 185, 233); // the rectangle tool
+                Click(game, 700, 400);
+                Click(game, 760, 460);
+                Click(game, 185, 298); // the hinge tool
+                Click(game, 730, 430);
+                Click(game, 730, 430);
+                Assert.Equal(joints + 1, game.gameJoints.Count);
+
+                Click(game, 311, 168); // the erase tool, away from the hinge, which it would take first
+                Click(game, 752, 452);
+                Assert.Equal(objects, game.gameObjects.Count);
+                Assert.Equal(joints, game.gameJoints.Count);
                 game.ClearScene();
             });
         }
