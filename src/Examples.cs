@@ -59,7 +59,7 @@ namespace Physics_Playground
             arm.Geom.CollisionGroup = stand.Geom.CollisionGroup = 1;
             Fix(game, arm, 800, 540);
             Ball(game, 538, 620, 15);
-            Box(game, 880, 320, 100, 100);
+            Box(game, 880, 360, 100, 100);
         }
 
         /// <summary>
@@ -79,13 +79,14 @@ namespace Physics_Playground
         }
 
         /// <summary>
-        /// A ring of circles held to each other and to a centre circle by springs falls on a ramp.
+        /// A ring of circles held to each other and to a centre circle by springs falls on a ramp
+        /// and rolls against a wall.
         /// </summary>
         static void SoftBody(Game1 game)
         {
             GameObject ramp = Box(game, 800, 520, 560, 20);
-            ramp.Body.IsStatic = true;
             ramp.Body.Rotation = 0.3f;
+            ramp.Body.IsStatic = Box(game, 1230, 560, 20, 200).Body.IsStatic = true;
             GameObject centre = Ball(game, 700, 200, 20);
             GameObject first = null, last = null;
             for (int i = 0; i < 12; i++)
@@ -130,16 +131,8 @@ namespace Physics_Playground
             plunger.Geom.FrictionCoefficient = 0;
             SpringBetween(game, breech, plunger, 300, 0).linearSpring.RestLength += 60;
             Ball(game, 496, 474, 15);
-            Tower(game, 1120);
-        }
-
-        /// <summary>
-        /// Four boxes stacked at x, staggered so that their corners do not meet.
-        /// </summary>
-        static void Tower(Game1 game, float x)
-        {
             for (int i = 0; i < 4; i++)
-                Box(game, x + i % 2 * 6, 640 - i * 40, 40, 40);
+                Box(game, 1120, 640 - i * 40, 40, 40);
         }
 
         static GameObject Add(Game1 game, GameObject gameObject)
