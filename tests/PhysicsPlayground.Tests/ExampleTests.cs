@@ -3,24 +3,12 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Physics_Playground;
 using Xunit;
+using static PhysicsPlayground.Tests.GameHost;
 
 namespace PhysicsPlayground.Tests
 {
     public class ExampleTests
     {
-        static void Frame(Game1 game, params Buttons[] buttons)
-        {
-            game.prevInput = game.currInput;
-            game.currInput = new GamePadState(Vector2.Zero, Vector2.Zero, 0, 0, buttons);
-            game.UpdateScreen(1 / 60f, new GameTime());
-        }
-
-        static void Press(Game1 game, Buttons button)
-        {
-            Frame(game);
-            Frame(game, button);
-        }
-
         /// <summary>
         /// Chooses each example in the Examples menu, presses play and plays two seconds.
         /// </summary>

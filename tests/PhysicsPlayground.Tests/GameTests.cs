@@ -5,36 +5,13 @@ using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Storage;
 using Physics_Playground;
 using Xunit;
+using static PhysicsPlayground.Tests.GameHost;
 
 namespace PhysicsPlayground.Tests
 {
     public class GameTests
     {
-        static readonly GameTime time = new GameTime(TimeSpan.Zero, TimeSpan.FromSeconds(1 / 60.0));
         static readonly string saveDir = Path.Combine(Path.GetTempPath(), "pp-game-tests-" + Guid.NewGuid());
-
-        /// <summary>
-        /// Presses the buttons for one frame, from a pad with nothing held.
-        /// </summary>
-        static void Press(Game1 game, params Buttons[] buttons)
-        {
-            game.prevInput = new GamePadState();
-            game.currInput = new GamePadState(Vector2.Zero, Vector2.Zero, 0, 0, buttons);
-            game.UpdateScreen(1 / 60f, time);
-        }
-
-        static void Frames(Game1 game, int count)
-        {
-            game.prevInput = game.currInput = new GamePadState();
-            for (int i = 0; i < count; i++)
-                game.UpdateScreen(1 / 60f, time);
-        }
-
-        static void Click(Game1 game, float x, float y)
-        {
-            Cursor.Position = new Vector2(x, y);
-            Press(game, Buttons.A);
-        }
 
         /// <summary>
         /// Moves from the first entry down (or right) to index, then presses A.

@@ -2,6 +2,7 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Physics_Playground;
 using Xunit;
+using static PhysicsPlayground.Tests.GameHost;
 
 namespace PhysicsPlayground.Tests
 {
@@ -10,25 +11,6 @@ namespace PhysicsPlayground.Tests
         static GamePadState Pad(params Buttons[] buttons)
         {
             return new GamePadState(Vector2.Zero, Vector2.Zero, 0, 0, buttons);
-        }
-
-        static void Frame(Game1 game, GamePadState state)
-        {
-            game.prevInput = game.currInput;
-            game.currInput = state;
-            game.UpdateScreen(1 / 60f, new GameTime());
-        }
-
-        static void Press(Game1 game, Buttons button)
-        {
-            Frame(game, Pad());
-            Frame(game, Pad(button));
-        }
-
-        static void Click(Game1 game, float x, float y)
-        {
-            Cursor.Position = new Vector2(x, y);
-            Press(game, Buttons.A);
         }
 
         /// <summary>
@@ -49,7 +31,7 @@ namespace PhysicsPlayground.Tests
         static bool PlayUntilWon(Game1 game)
         {
             for (int i = 0; i < 900 && game.screenState == ScreenState.LevelPlay; i++)
-                Frame(game, Pad());
+                Frame(game);
             return game.screenState == ScreenState.FinishedLevel;
         }
 
@@ -98,7 +80,7 @@ namespace PhysicsPlayground.Tests
                 Vector2 start = game.levelObjects[0].Body.Position;
                 Click(game, 172, 96); // play
                 Click(game, start.X, start.Y); // push
-                for (int i = 0; i < 30; i++) Frame(game, Pad());
+                for (int i = 0; i < 30; i++) Frame(game);
                 Click(game, 232, 96); // stop
                 Assert.Equal(start, game.levelObjects[0].Body.Position);
 

@@ -10,35 +10,14 @@ namespace PhysicsPlayground.Tests
         static readonly GamePadState A = new GamePadState(new GamePadThumbSticks(), new GamePadTriggers(), new GamePadButtons(Buttons.A), new GamePadDPad());
         static readonly GamePadState None = new GamePadState();
 
-        /// <summary>
-        /// Takes the scene out of the simulator and the game's lists, so no test leaves bodies
-        /// behind for the next.
-        /// </summary>
-        static void Clear(Game1 game)
-        {
-            foreach (GameObject gameObject in game.gameObjects)
-            {
-                Global.PhysicsSimulator.Remove(gameObject.Geom);
-                Global.PhysicsSimulator.Remove(gameObject.Body);
-            }
-            foreach (GameJoint gameJoint in game.gameJoints)
-                gameJoint.Remove();
-            foreach (GameSpring gameSpring in game.gameSprings)
-                gameSpring.Remove();
-            game.gameObjects.Clear();
-            game.levelObjects.Clear();
-            game.gameJoints.Clear();
-            game.gameSprings.Clear();
-            Camera.Reset();
-        }
-
         static void Scene(System.Action<Game1> test)
         {
             GameHost.Run(game =>
             {
-                Clear(game);
-                test(game);
-                Clear(game);
+                game.ClearScene();
+                Camera.Reset();
+                try { test(game); }
+                finally { game.ClearScene(); }
             });
         }
 
