@@ -96,7 +96,8 @@ namespace Physics_Playground
             foreach (Spring spring in springs)
             {
                 LinearSpring s = (LinearSpring)spring;
-                float inverseMass = s.Body1.InverseMass + s.Body2.InverseMass;
+                float inverseMass = s.Body1.InverseMass + s.Body2.InverseMass
+                    + s.Body1.InverseInertia * s.AttachPoint1.LengthSquared() + s.Body2.InverseInertia * s.AttachPoint2.LengthSquared();
                 steps = Math.Max(steps, dt * ((float)Math.Sqrt(s.SpringConstant * inverseMass) + s.DampingConstant * inverseMass));
             }
             return Math.Min(MaxSubSteps, (int)Math.Ceiling(steps));

@@ -83,6 +83,25 @@ namespace PhysicsPlayground.Tests
         }
 
         [Fact]
+        public void DamperOnTheEndOfALightPlankTakesEnergyAway()
+        {
+            var sim = new PhysicsSimulator(Vector2.Zero);
+            Body anchor = Box(sim, new Vector2(50, 0), 20, 20, true);
+            Body plank = Box(sim, new Vector2(0, 100), 100, 11);
+            plank.Mass = 0.11f; // the least density the object menu gives
+            SpringFactory.Instance.CreateLinearSpring(sim, anchor, Vector2.Zero, plank, new Vector2(50, 0), 0, 30);
+            plank.AngularVelocity = 1;
+            Func<float> energy = () => plank.Mass * plank.LinearVelocity.LengthSquared() + plank.MomentOfInertia * plank.AngularVelocity * plank.AngularVelocity;
+            float start = energy(), most = 0;
+            for (int i = 0; i < 60; i++)
+            {
+                sim.Update(1 / 60f);
+                most = Math.Max(most, energy());
+            }
+            Assert.InRange(most, 0, start);
+        }
+
+        [Fact]
         public void SameGroupAndRemovedBodiesNeitherCollideNorHold()
         {
             var sim = new PhysicsSimulator(new Vector2(0, 600));
