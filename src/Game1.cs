@@ -200,6 +200,7 @@ namespace Physics_Playground
                     if (screenState == ScreenState.Sandbox)
                     {
                         ClearScene();
+                        Camera.Reset();
                         Examples.Load(this, exampleSelection);
                     }
                     break;
@@ -210,6 +211,7 @@ namespace Physics_Playground
                     if (screenState == ScreenState.Sandbox)
                     {
                         ClearScene();
+                        Camera.Reset();
                         if (exampleSelection > 0)
                             LoadScene(exampleSelection);
                     }

@@ -97,6 +97,23 @@ namespace PhysicsPlayground.Tests
         }
 
         [Fact]
+        public void ExampleAndLoadedSceneOpenWithTheViewAtTheStart()
+        {
+            Run(game =>
+            {
+                // The view was panned in an earlier scene.
+                Camera.Position = new Vector2(3000, 0);
+                game.screenState = ScreenState.Examples;
+                Choose(game, game.examplesMenu, 0);
+                Assert.Equal(Vector2.Zero, Camera.Position);
+                Camera.Position = new Vector2(3000, 0);
+                game.screenState = ScreenState.Load;
+                Choose(game, game.loadMenu, 0);
+                Assert.Equal(Vector2.Zero, Camera.Position);
+            });
+        }
+
+        [Fact]
         public void PlayMovesObjectsPauseHoldsThemRestartPutsThemBack()
         {
             Run(game =>
