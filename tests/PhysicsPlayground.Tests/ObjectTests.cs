@@ -196,6 +196,27 @@ namespace PhysicsPlayground.Tests
         }
 
         [Fact]
+        public void CopyTakesTheMotorButEditingItLeavesTheOriginal()
+        {
+            Scene(game =>
+            {
+                foreach (GameObject original in new GameObject[] { new Circle(new Vector2(600, 300), 30),
+                    new Rect(new Vector2(400, 200), new Vector2(60, 40)),
+                    new Poly(new[] { new Vector2(-30, -30), new Vector2(30, -30), new Vector2(0, 30) }, new Vector2(800, 300)) })
+                {
+                    original.motor.Direction = Direction.CounterClockwise;
+                    GameObject copy = original.GetCopy(game.GraphicsDevice);
+                    game.gameObjects.AddRange(new[] { original, copy });
+                    Assert.Equal(Direction.CounterClockwise, copy.motor.Direction);
+                    copy.motor.On = true;
+                    copy.motor.Speed = 8;
+                    Assert.False(original.motor.On);
+                    Assert.Equal(5f, original.motor.Speed);
+                }
+            });
+        }
+
+        [Fact]
         public void SavedCirclesAndRectsLoadWithTypeSizeAndPose()
         {
             Scene(game =>
