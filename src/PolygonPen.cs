@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
@@ -34,7 +35,8 @@ namespace Physics_Playground
                     tempCursorWorld = Camera.GetWorldPosition(Cursor.Position);
                     if (corners.Count > 0 && Vector2.Distance(tempCursorWorld, corners[0]) < 15)
                     {
-                        // Closing on fewer than three corners is ignored.
+                        // Closing on fewer than three corners, or on corners that enclose no
+                        // area, is ignored.
                         if (corners.Count > 2)
                             FinishPolygon(game);
                     }
@@ -48,14 +50,23 @@ namespace Physics_Playground
         }
 
         /// <summary>
-        /// The Poly's body sits at the corners' centroid, with its vertices relative to it.
+        /// The Poly's body sits at the centroid of the corners' area, with its vertices relative
+        /// to it. Corners on one line (less than a square pixel of area) make no Poly.
         /// </summary>
         private void FinishPolygon(Game1 game)
         {
+            float area = 0;
             Vector2 centroid = Vector2.Zero;
-            foreach (Vector2 corner in corners)
-                centroid += corner;
-            centroid /= corners.Count;
+            for (int i = 0; i < corners.Count; i++)
+            {
+                Vector2 a = corners[i] - corners[0], b = corners[(i + 1) % corners.Count] - corners[0];
+                float cross = a.X * b.Y - b.X * a.Y;
+                area += cross / 2;
+                centroid += (a + b) * cross / 6;
+            }
+            if (Math.Abs(area) < 1)
+                return;
+            centroid = corners[0] + centroid / area;
 
             Vector2[] vertices = new Vector2[corners.Count];
             for (int i = 0; i < corners.Count; i++)

@@ -89,6 +89,28 @@ namespace PhysicsPlayground.Tests
         }
 
         [Fact]
+        public void PolygonPenCentresOnTheAreaAndIgnoresCornersOnOneLine()
+        {
+            Scene(game =>
+            {
+                PolygonPen pen = new PolygonPen();
+                Press(pen, game, 500, 300);
+                Press(pen, game, 600, 300);
+                Press(pen, game, 700, 300);
+                Press(pen, game, 502, 301);
+                Assert.Empty(game.gameObjects);
+                pen.Reset(game);
+
+                // A square with a corner marked halfway down its right side.
+                foreach (Vector2 corner in new[] { new Vector2(500, 300), new Vector2(600, 300), new Vector2(600, 350), new Vector2(600, 400), new Vector2(500, 400), new Vector2(500, 300) })
+                    Press(pen, game, corner.X, corner.Y);
+                Poly poly = Assert.IsType<Poly>(Assert.Single(game.gameObjects));
+                Assert.Equal(550f, poly.Body.Position.X, 3);
+                Assert.Equal(350f, poly.Body.Position.Y, 3);
+            });
+        }
+
+        [Fact]
         public void RectanglePenMakesARectBetweenTwoCorners()
         {
             Scene(game =>
