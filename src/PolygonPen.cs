@@ -35,18 +35,32 @@ namespace Physics_Playground
                     tempCursorWorld = Camera.GetWorldPosition(Cursor.Position);
                     if (corners.Count > 0 && Vector2.Distance(tempCursorWorld, corners[0]) < 15)
                     {
-                        // Closing on fewer than three corners, or on corners that enclose no
-                        // area, is ignored.
-                        if (corners.Count > 2)
+                        // Closing on fewer than three corners, across the outline, or on
+                        // corners that enclose no area, is ignored.
+                        if (corners.Count > 2 && !CrossesOutline(corners[0], 1))
                             FinishPolygon(game);
                     }
-                    // A press on the last corner adds no corner.
-                    else if (corners.Count == 0 || Vector2.Distance(tempCursorWorld, corners[corners.Count - 1]) >= 15)
+                    // A press on the last corner, or whose edge crosses the outline, adds no
+                    // corner.
+                    else if (corners.Count == 0 || Vector2.Distance(tempCursorWorld, corners[corners.Count - 1]) >= 15 && !CrossesOutline(tempCursorWorld, 0))
                     {
                         corners.Add(tempCursorWorld);
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Whether the edge from the last corner to point crosses an edge of the outline from
+        /// corner first on. The edges that share a corner with it are skipped, as
+        /// LinesIntersect counts touching as crossing.
+        /// </summary>
+        private bool CrossesOutline(Vector2 point, int first)
+        {
+            for (int i = first + 1; i < corners.Count - 1; i++)
+                if (Global.LinesIntersect(corners[i - 1], corners[i], corners[corners.Count - 1], point))
+                    return true;
+            return false;
         }
 
         /// <summary>

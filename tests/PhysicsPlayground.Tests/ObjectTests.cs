@@ -89,17 +89,20 @@ namespace PhysicsPlayground.Tests
         }
 
         [Fact]
-        public void PolygonPenCentresOnTheAreaAndIgnoresCornersOnOneLine()
+        public void PolygonPenCentresOnTheAreaAndIgnoresLinesAndCrossings()
         {
             Scene(game =>
             {
+                // Corners on one line, then a closing edge that crosses the second edge.
                 PolygonPen pen = new PolygonPen();
-                Press(pen, game, 500, 300);
-                Press(pen, game, 600, 300);
-                Press(pen, game, 700, 300);
-                Press(pen, game, 502, 301);
-                Assert.Empty(game.gameObjects);
-                pen.Reset(game);
+                foreach (float[] outline in new[] { new float[] { 500, 300, 600, 300, 700, 300 }, new float[] { 500, 300, 600, 300, 500, 400, 650, 400 } })
+                {
+                    for (int i = 0; i < outline.Length; i += 2)
+                        Press(pen, game, outline[i], outline[i + 1]);
+                    Press(pen, game, 502, 301);
+                    Assert.Empty(game.gameObjects);
+                    pen.Reset(game);
+                }
 
                 // A square with a corner marked halfway down its right side.
                 foreach (Vector2 corner in new[] { new Vector2(500, 300), new Vector2(600, 300), new Vector2(600, 350), new Vector2(600, 400), new Vector2(500, 400), new Vector2(500, 300) })
