@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
@@ -34,12 +35,14 @@ namespace Physics_Playground
                     tempCursorWorld = Camera.GetWorldPosition(Cursor.Position);
                     if (corners.Count > 0 && Vector2.Distance(tempCursorWorld, corners[0]) < 15)
                     {
-                        // Closing on fewer than three corners is ignored.
-                        if (corners.Count > 2)
+                        // Closing on fewer than three corners, across the outline, or on
+                        // corners that enclose no area, is ignored.
+                        if (corners.Count > 2 && !CrossesOutline(corners[0], 1))
                             FinishPolygon(game);
                     }
-                    // A press on the last corner adds no corner.
-                    else if (corners.Count == 0 || Vector2.Distance(tempCursorWorld, corners[corners.Count - 1]) >= 15)
+                    // A press on the last corner, or whose edge crosses the outline, adds no
+                    // corner.
+                    else if (corners.Count == 0 || Vector2.Distance(tempCursorWorld, corners[corners.Count - 1]) >= 15 && !CrossesOutline(tempCursorWorld, 0))
                     {
                         corners.Add(tempCursorWorld);
                     }
@@ -48,14 +51,36 @@ namespace Physics_Playground
         }
 
         /// <summary>
-        /// The Poly's body sits at the corners' centroid, with its vertices relative to it.
+        /// Whether the edge from the last corner to point crosses an edge of the outline from
+        /// corner first on. The edges that share a corner with it are skipped, as
+        /// LinesIntersect counts touching as crossing.
+        /// </summary>
+        private bool CrossesOutline(Vector2 point, int first)
+        {
+            for (int i = first + 1; i < corners.Count - 1; i++)
+                if (Global.LinesIntersect(corners[i - 1], corners[i], corners[corners.Count - 1], point))
+                    return true;
+            return false;
+        }
+
+        /// <summary>
+        /// The Poly's body sits at the centroid of the corners' area, with its vertices relative
+        /// to it. Corners on one line (less than a square pixel of area) make no Poly.
         /// </summary>
         private void FinishPolygon(Game1 game)
         {
+            float area = 0;
             Vector2 centroid = Vector2.Zero;
-            foreach (Vector2 corner in corners)
-                centroid += corner;
-            centroid /= corners.Count;
+            for (int i = 0; i < corners.Count; i++)
+            {
+                Vector2 a = corners[i] - corners[0], b = corners[(i + 1) % corners.Count] - corners[0];
+                float cross = a.X * b.Y - b.X * a.Y;
+                area += cross / 2;
+                centroid += (a + b) * cross / 6;
+            }
+            if (Math.Abs(area) < 1)
+                return;
+            centroid = corners[0] + centroid / area;
 
             Vector2[] vertices = new Vector2[corners.Count];
             for (int i = 0; i < corners.Count; i++)
