@@ -241,7 +241,11 @@ namespace Physics_Playground
                     levelMenu.HandleInput(currInput, prevInput, ref screenState, ref exampleSelection);
                     levelMenu.Update(gameTime);
                     if (screenState == ScreenState.LevelPlay)
+                    {
+                        // Each level opens on the rectangle, so no tool locked in it carries over.
+                        toolMenuLevel.toolType = ToolType.Rectangle;
                         StartLevel(exampleSelection + 1);
+                    }
                     break;
                 case ScreenState.LevelPlay:
                     UpdateLevel(dt);

@@ -121,6 +121,7 @@ namespace Physics_Playground
 
             tempSpringInfo.Constant = linearSpring.SpringConstant;
             tempSpringInfo.Damping = linearSpring.DampingConstant;
+            tempSpringInfo.RestLength = linearSpring.RestLength;
 
             tempSpringInfo.Visible = visible;
 

@@ -94,6 +94,7 @@ namespace Physics_Playground
         public float Constant;
         public float Damping;
         public bool Visible;
+        public float RestLength;
 
         public GameSpring Load(List<GameObject> gameObjects)
         {
@@ -102,6 +103,9 @@ namespace Physics_Playground
             gameSpring.linearSpring.SpringConstant = Constant;
             gameSpring.linearSpring.DampingConstant = Damping;
             gameSpring.visible = Visible;
+            // A scene saved without a rest length keeps the one its anchors give.
+            if (RestLength > 0)
+                gameSpring.linearSpring.RestLength = RestLength;
 
             return gameSpring;
         }

@@ -62,6 +62,7 @@ namespace PhysicsPlayground.Tests
                 game.gameJoints.Add(new GamePinJoint(rect.Body, circle.Body, new Vector2(10, 0), Vector2.Zero));
                 game.gameSprings.Add(new GameSpring(rect.Body, circle.Body, Vector2.Zero, new Vector2(0, 5)));
                 game.gameSprings[0].linearSpring.SpringConstant = 400;
+                float restLength = game.gameSprings[0].linearSpring.RestLength += 50;
 
                 // Pause, Save Scene, Slot 3; then Quit to the main menu, which clears the scene.
                 Press(game, Buttons.Start);
@@ -80,6 +81,7 @@ namespace PhysicsPlayground.Tests
                 Assert.IsType<Circle>(game.gameObjects[1]);
                 Assert.IsType<GamePinJoint>(Assert.Single(game.gameJoints));
                 Assert.Equal(400, Assert.Single(game.gameSprings).linearSpring.SpringConstant);
+                Assert.Equal(restLength, game.gameSprings[0].linearSpring.RestLength);
                 game.SaveScene(4);
                 Assert.Equal(File.ReadAllText(SlotFile(3)), File.ReadAllText(SlotFile(4)));
 

@@ -152,6 +152,11 @@ namespace PhysicsPlayground.Tests
                 Global.CurrentLevel = 4;
                 menu.HandleInput(Pad(Buttons.A), Pad());
                 Assert.Equal(ToolType.Circle, menu.toolType);
+
+                // A tool picked in a later level does not carry over into an earlier one.
+                ChooseLevel(game, 3);
+                Assert.Equal(ToolType.Rectangle, menu.toolType);
+                game.ClearScene();
             });
         }
     }
