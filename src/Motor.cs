@@ -15,5 +15,13 @@ namespace Physics_Playground
         {
             On = on;
         }
+
+        /// <summary>
+        /// A motor of its own with the same settings, for a copied object.
+        /// </summary>
+        public Motor Copy()
+        {
+            return (Motor)MemberwiseClone();
+        }
     }
 }

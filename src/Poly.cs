@@ -78,7 +78,7 @@ namespace Physics_Playground
             obj.visible = visible;
 
             obj.Density = Density;
-            obj.motor = new Motor(motor.On) { Direction = motor.Direction, Speed = motor.Speed, Strength = motor.Strength };
+            obj.motor = motor.Copy();
             obj.Geom.CollisionGroup = this.Geom.CollisionGroup;
             obj.Geom.FrictionCoefficient = this.Geom.FrictionCoefficient;
             obj.Geom.RestitutionCoefficient = this.Geom.RestitutionCoefficient;
