@@ -157,20 +157,24 @@ namespace Physics_Playground
         }
 
         /// <summary>
-        /// A Poly from world points: its vertices are made local to their centroid, its position.
+        /// A Poly from world points: its vertices are made local to their centroid, its position,
+        /// worked out from the first point to keep the sums small. Points that enclose less than
+        /// a square pixel (on one line) make none: null. PolygonPen builds its shapes here too.
         /// </summary>
-        static Poly Polygon(Vector2[] points)
+        internal static Poly Polygon(Vector2[] points)
         {
             float area = 0;
             Vector2 centroid = Vector2.Zero;
             for (int i = 0; i < points.Length; i++)
             {
-                Vector2 a = points[i], b = points[(i + 1) % points.Length];
-                float cross = a.X * b.Y - b.X * a.Y;
+                Vector2 a = points[i] - points[0], b = points[(i + 1) % points.Length] - points[0];
+                float cross = Calculator.Cross(a, b);
                 area += cross / 2;
                 centroid += (a + b) * cross / 6;
             }
-            centroid /= area;
+            if (System.Math.Abs(area) < 1)
+                return null;
+            centroid = points[0] + centroid / area;
             Vector2[] local = new Vector2[points.Length];
             for (int i = 0; i < points.Length; i++)
                 local[i] = points[i] - centroid;

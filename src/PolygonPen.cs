@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
@@ -65,29 +64,15 @@ namespace Physics_Playground
 
         /// <summary>
         /// The Poly's body sits at the centroid of the corners' area, with its vertices relative
-        /// to it. Corners on one line (less than a square pixel of area) make no Poly.
+        /// to it (Levels.Polygon). Corners on one line make no Poly.
         /// </summary>
         private void FinishPolygon(Game1 game)
         {
-            float area = 0;
-            Vector2 centroid = Vector2.Zero;
-            for (int i = 0; i < corners.Count; i++)
-            {
-                Vector2 a = corners[i] - corners[0], b = corners[(i + 1) % corners.Count] - corners[0];
-                float cross = a.X * b.Y - b.X * a.Y;
-                area += cross / 2;
-                centroid += (a + b) * cross / 6;
-            }
-            if (Math.Abs(area) < 1)
+            Poly poly = Levels.Polygon(corners.ToArray());
+            if (poly == null)
                 return;
-            centroid = corners[0] + centroid / area;
-
-            Vector2[] vertices = new Vector2[corners.Count];
-            for (int i = 0; i < corners.Count; i++)
-                vertices[i] = corners[i] - centroid;
-
-            game.gameObjects.Add(new Poly(vertices, centroid));
-            game.gameObjects[game.gameObjects.Count - 1].LoadContent(game.GraphicsDevice);
+            game.gameObjects.Add(poly);
+            poly.LoadContent(game.GraphicsDevice);
             corners.Clear();
         }
 
