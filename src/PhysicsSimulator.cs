@@ -127,7 +127,7 @@ namespace Physics_Playground
                 body.springTorque = 0;
             }
             foreach (Spring spring in springs)
-                spring.ApplyForce();
+                spring.ApplyForce(dt);
             foreach (Body body in bodies)
             {
                 if (body.IsStatic)

@@ -1,3 +1,4 @@
+using System;
 using Microsoft.Xna.Framework;
 
 namespace Physics_Playground
@@ -8,12 +9,13 @@ namespace Physics_Playground
     public abstract class Spring
     {
         public bool IsDisposed;
-        internal abstract void ApplyForce();
+        internal abstract void ApplyForce(float dt);
     }
 
     /// <summary>
     /// Pulls AttachPoint1 on Body1 and AttachPoint2 on Body2 (body-local) towards RestLength apart,
-    /// with damping on their relative speed along the spring.
+    /// with damping on their relative speed along the spring. Within one step of dt the damping
+    /// at most stops that speed; it never turns it round.
     /// </summary>
     public class LinearSpring : Spring
     {
@@ -35,7 +37,7 @@ namespace Physics_Playground
             RestLength = Vector2.Distance(p1, p2);
         }
 
-        internal override void ApplyForce()
+        internal override void ApplyForce(float dt)
         {
             Vector2 p1, p2;
             Body1.GetWorldPosition(ref AttachPoint1, out p1);
@@ -47,7 +49,10 @@ namespace Physics_Playground
                 return;
             direction /= length;
             float speed = Vector2.Dot(Body2.VelocityAt(arm2) - Body1.VelocityAt(arm1), direction);
-            Vector2 force = (SpringConstant * (length - RestLength) + DampingConstant * speed) * direction;
+            float r1 = Calculator.Cross(arm1, direction), r2 = Calculator.Cross(arm2, direction);
+            float inverseMass = Body1.InverseMass + Body2.InverseMass + Body1.InverseInertia * r1 * r1 + Body2.InverseInertia * r2 * r2;
+            float damping = inverseMass > 0 ? Math.Min(DampingConstant, 1 / (inverseMass * dt)) : DampingConstant;
+            Vector2 force = (SpringConstant * (length - RestLength) + damping * speed) * direction;
             Body1.springForce += force;
             Body1.springTorque += Calculator.Cross(arm1, force);
             Body2.springForce -= force;

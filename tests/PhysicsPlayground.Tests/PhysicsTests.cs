@@ -85,20 +85,27 @@ namespace PhysicsPlayground.Tests
         [Fact]
         public void DamperOnTheEndOfALightPlankTakesEnergyAway()
         {
-            var sim = new PhysicsSimulator(Vector2.Zero);
-            Body anchor = Box(sim, new Vector2(50, 0), 20, 20, true);
-            Body plank = Box(sim, new Vector2(0, 100), 100, 11);
-            plank.Mass = 0.11f; // the least density the object menu gives
-            SpringFactory.Instance.CreateLinearSpring(sim, anchor, Vector2.Zero, plank, new Vector2(50, 0), 0, 30);
-            plank.AngularVelocity = 1;
-            Func<float> energy = () => plank.Mass * plank.LinearVelocity.LengthSquared() + plank.MomentOfInertia * plank.AngularVelocity * plank.AngularVelocity;
-            float start = energy(), most = 0;
-            for (int i = 0; i < 60; i++)
+            // A plank on a fixed box, and two small boxes joined corner to corner; both at the least
+            // density the object menu gives and the most damping the spring menu gives.
+            foreach (bool smallBoxes in new[] { false, true })
             {
-                sim.Update(1 / 60f);
-                most = Math.Max(most, energy());
+                var sim = new PhysicsSimulator(Vector2.Zero);
+                Body anchor = smallBoxes ? Box(sim, new Vector2(0, 0), 20, 20) : Box(sim, new Vector2(50, 0), 20, 20, true);
+                Body plank = smallBoxes ? Box(sim, new Vector2(40, 0), 20, 20) : Box(sim, new Vector2(0, 100), 100, 11);
+                anchor.Mass = 0.04f;
+                plank.Mass = smallBoxes ? 0.04f : 0.11f;
+                SpringFactory.Instance.CreateLinearSpring(sim, anchor, smallBoxes ? new Vector2(10, 10) : Vector2.Zero, plank, smallBoxes ? new Vector2(-10, -10) : new Vector2(50, 0), 0, 30);
+                plank.AngularVelocity = 1;
+                Func<float> energy = () => plank.Mass * plank.LinearVelocity.LengthSquared() + plank.MomentOfInertia * plank.AngularVelocity * plank.AngularVelocity
+                    + anchor.Mass * anchor.LinearVelocity.LengthSquared() + anchor.MomentOfInertia * anchor.AngularVelocity * anchor.AngularVelocity;
+                float start = energy(), most = 0;
+                for (int i = 0; i < 60; i++)
+                {
+                    sim.Update(1 / 60f);
+                    most = Math.Max(most, energy());
+                }
+                Assert.InRange(most, 0, start);
             }
-            Assert.InRange(most, 0, start);
         }
 
         [Fact]
