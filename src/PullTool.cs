@@ -53,8 +53,10 @@ namespace Physics_Playground
                     tempVector = (game.gameObjects[selectionIndex].Body.Position);
                     pulling = true;
                     // The force grows with distance: an object 2 units right of the cursor gets
-                    // (-200, 0). It replaces any force set earlier on the body.
-                    game.gameObjects[selectionIndex].Body.Force = (-distance * 100.0f);
+                    // (-200, 0). It replaces any force set earlier on the body. Only a step uses and
+                    // clears it, so none is set while the simulation is stopped.
+                    if (game.simState == SimulationState.Play)
+                        game.gameObjects[selectionIndex].Body.Force = (-distance * 100.0f);
                 }
             }
             else if (currInput.IsButtonUp(Buttons.A) && prevInput.IsButtonDown(Buttons.A))
