@@ -82,14 +82,14 @@ namespace Physics_Playground
             selected = false;
         }
         /// <summary>
-        /// Torque is set only while the spin rate is below Speed, and this method never zeroes it
-        /// itself. Clockwise gets positive torque.
+        /// Torque is set only while the spin in the motor's direction is below Speed, and this
+        /// method never zeroes it itself. Clockwise gets positive torque.
         /// </summary>
         public void UpdateMotor()
         {
             if (motor.On)
             {
-                if (Math.Abs(body.AngularVelocity) < motor.Speed)
+                if ((motor.Direction == Direction.Clockwise ? body.AngularVelocity : -body.AngularVelocity) < motor.Speed)
                 {
                     if (motor.Direction == Direction.Clockwise)
                     {
