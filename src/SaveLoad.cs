@@ -94,7 +94,7 @@ namespace Physics_Playground
         public float Constant;
         public float Damping;
         public bool Visible;
-        public float RestLength;
+        public float? RestLength;
 
         public GameSpring Load(List<GameObject> gameObjects)
         {
@@ -104,8 +104,8 @@ namespace Physics_Playground
             gameSpring.linearSpring.DampingConstant = Damping;
             gameSpring.visible = Visible;
             // A scene saved without a rest length keeps the one its anchors give.
-            if (RestLength > 0)
-                gameSpring.linearSpring.RestLength = RestLength;
+            if (RestLength.HasValue)
+                gameSpring.linearSpring.RestLength = RestLength.Value;
 
             return gameSpring;
         }
