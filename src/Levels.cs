@@ -86,7 +86,7 @@ namespace Physics_Playground
                     Ball(680, 200, 25); Add(new Circle(new Vector2(755, 46), 45), true); Box(380, 680, 890, 40);
                     break;
                 case 16: // A sloping plank fixed by hinges over the void, then a push.
-                    Ball(450, 475, 30); Box(380, 500, 350, 220); Box(1000, 420, 270, 300); Box(1250, 320, 20, 100);
+                    Ball(450, 470, 30); Box(380, 500, 350, 220); Box(1000, 420, 270, 300); Box(1250, 320, 20, 100);
                     break;
                 case 17: // A hinged plank turns the falling ball onto the ledge, and a triangle fills the pit.
                     Ball(1100, 60, 25); Box(380, 600, 300, 120); Wedge(820, 600, 820, 700, 680, 700);

@@ -36,6 +36,23 @@ namespace PhysicsPlayground.Tests
         }
 
         [Fact]
+        public void NoLevelThrowsTheBallUpWhenPlayed()
+        {
+            GameHost.Run(game =>
+            {
+                for (int level = 1; level <= 20; level++)
+                {
+                    ChooseLevel(game, level);
+                    float start = game.levelObjects[0].Body.Position.Y;
+                    Click(game, 172, 96); // play
+                    Frames(game, 10);
+                    Assert.True(game.levelObjects[0].Body.Position.Y > start - 1, "level " + level);
+                    game.ClearScene();
+                }
+            });
+        }
+
+        [Fact]
         public void LevelOneIsWonByTheHintedRectangleAndPlay()
         {
             GameHost.Run(game =>
