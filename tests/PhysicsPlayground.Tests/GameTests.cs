@@ -63,6 +63,8 @@ namespace PhysicsPlayground.Tests
                 game.gameSprings.Add(new GameSpring(rect.Body, circle.Body, Vector2.Zero, new Vector2(0, 5)));
                 game.gameSprings[0].linearSpring.SpringConstant = 400;
                 float restLength = game.gameSprings[0].linearSpring.RestLength += 50;
+                game.gameSprings.Add(new GameSpring(rect.Body, circle.Body, Vector2.Zero, Vector2.Zero));
+                game.gameSprings[1].linearSpring.RestLength = 0;
 
                 // Pause, Save Scene, Slot 3; then Quit to the main menu, which clears the scene.
                 Press(game, Buttons.Start);
@@ -80,8 +82,9 @@ namespace PhysicsPlayground.Tests
                 Assert.IsType<Rect>(game.gameObjects[0]);
                 Assert.IsType<Circle>(game.gameObjects[1]);
                 Assert.IsType<GamePinJoint>(Assert.Single(game.gameJoints));
-                Assert.Equal(400, Assert.Single(game.gameSprings).linearSpring.SpringConstant);
+                Assert.Equal(400, game.gameSprings[0].linearSpring.SpringConstant);
                 Assert.Equal(restLength, game.gameSprings[0].linearSpring.RestLength);
+                Assert.Equal(0, game.gameSprings[1].linearSpring.RestLength);
                 game.SaveScene(4);
                 Assert.Equal(File.ReadAllText(SlotFile(3)), File.ReadAllText(SlotFile(4)));
 

@@ -170,6 +170,29 @@ namespace PhysicsPlayground.Tests
         }
 
         [Fact]
+        public void PullToolPullsTowardsTheCursorOnlyWhilePlaying()
+        {
+            Scene(game =>
+            {
+                game.gameObjects.Add(new Rect(new Vector2(400, 200), new Vector2(100, 100)));
+                game.gameObjects[0].LoadContent(game.GraphicsDevice);
+                PullTool tool = new PullTool();
+                foreach (SimulationState state in new[] { SimulationState.Pause, SimulationState.Play })
+                {
+                    // Pulled right and, while stopped, let go before play starts.
+                    game.simState = state;
+                    Press(tool, game, 460, 250);
+                    Cursor.Position = new Vector2(560, 250);
+                    tool.HandleInput(game, A, A, 0.016f);
+                    if (state == SimulationState.Pause)
+                        tool.HandleInput(game, None, A, 0.016f);
+                    Global.PhysicsSimulator.Update(1 / 60f);
+                    Assert.Equal(state == SimulationState.Play, game.gameObjects[0].Body.LinearVelocity.X > 0);
+                }
+            });
+        }
+
+        [Fact]
         public void ObjectMenuStepsGroupAndWrapsHue()
         {
             Scene(game =>
@@ -238,6 +261,21 @@ namespace PhysicsPlayground.Tests
                     Assert.False(original.motor.On);
                     Assert.Equal(5f, original.motor.Speed);
                 }
+            });
+        }
+
+        [Fact]
+        public void MotorTurnsAWheelSpinningTheOtherWayRound()
+        {
+            Scene(game =>
+            {
+                Circle wheel = new Circle(new Vector2(600, 300), 30);
+                game.gameObjects.Add(wheel);
+                wheel.motor.On = true;
+                wheel.motor.Direction = Direction.CounterClockwise;
+                wheel.Body.AngularVelocity = 8;
+                wheel.UpdateMotor();
+                Assert.Equal(-wheel.motor.Strength, wheel.Body.Torque);
             });
         }
 
