@@ -82,30 +82,35 @@ namespace PhysicsPlayground.Tests
             Assert.InRange(box.Position.Length(), spring.RestLength - 1, spring.RestLength + 1);
         }
 
+        /// <summary>
+        /// Gives both bodies the mass, joins end1 on one to end2 on the other by a damper of the
+        /// most damping the spring menu gives, spins the second, and checks that no energy is gained.
+        /// </summary>
+        static void DamperTakesEnergyAway(PhysicsSimulator sim, Body anchor, Vector2 end1, Body plank, Vector2 end2, float mass)
+        {
+            anchor.Mass = plank.Mass = mass;
+            SpringFactory.Instance.CreateLinearSpring(sim, anchor, end1, plank, end2, 0, 30);
+            plank.AngularVelocity = 1;
+            Func<float> energy = () => plank.Mass * plank.LinearVelocity.LengthSquared() + plank.MomentOfInertia * plank.AngularVelocity * plank.AngularVelocity
+                + anchor.Mass * anchor.LinearVelocity.LengthSquared() + anchor.MomentOfInertia * anchor.AngularVelocity * anchor.AngularVelocity;
+            float start = energy(), most = 0;
+            for (int i = 0; i < 60; i++)
+            {
+                sim.Update(1 / 60f);
+                most = Math.Max(most, energy());
+            }
+            Assert.InRange(most, 0, start);
+        }
+
         [Fact]
         public void DamperOnTheEndOfALightPlankTakesEnergyAway()
         {
             // A plank on a fixed box, and two small boxes joined corner to corner; both at the least
-            // density the object menu gives and the most damping the spring menu gives.
-            foreach (bool smallBoxes in new[] { false, true })
-            {
-                var sim = new PhysicsSimulator(Vector2.Zero);
-                Body anchor = smallBoxes ? Box(sim, new Vector2(0, 0), 20, 20) : Box(sim, new Vector2(50, 0), 20, 20, true);
-                Body plank = smallBoxes ? Box(sim, new Vector2(40, 0), 20, 20) : Box(sim, new Vector2(0, 100), 100, 11);
-                anchor.Mass = 0.04f;
-                plank.Mass = smallBoxes ? 0.04f : 0.11f;
-                SpringFactory.Instance.CreateLinearSpring(sim, anchor, smallBoxes ? new Vector2(10, 10) : Vector2.Zero, plank, smallBoxes ? new Vector2(-10, -10) : new Vector2(50, 0), 0, 30);
-                plank.AngularVelocity = 1;
-                Func<float> energy = () => plank.Mass * plank.LinearVelocity.LengthSquared() + plank.MomentOfInertia * plank.AngularVelocity * plank.AngularVelocity
-                    + anchor.Mass * anchor.LinearVelocity.LengthSquared() + anchor.MomentOfInertia * anchor.AngularVelocity * anchor.AngularVelocity;
-                float start = energy(), most = 0;
-                for (int i = 0; i < 60; i++)
-                {
-                    sim.Update(1 / 60f);
-                    most = Math.Max(most, energy());
-                }
-                Assert.InRange(most, 0, start);
-            }
+            // density the object menu gives.
+            var sim = new PhysicsSimulator(Vector2.Zero);
+            DamperTakesEnergyAway(sim, Box(sim, new Vector2(50, 0), 20, 20, true), Vector2.Zero, Box(sim, new Vector2(0, 100), 100, 11), new Vector2(50, 0), 0.11f);
+            sim = new PhysicsSimulator(Vector2.Zero);
+            DamperTakesEnergyAway(sim, Box(sim, Vector2.Zero, 20, 20), new Vector2(10, 10), Box(sim, new Vector2(40, 0), 20, 20), new Vector2(-10, -10), 0.04f);
         }
 
         [Fact]
