@@ -39,7 +39,7 @@ namespace Physics_Playground
         // Colors
         private Color uiColor = new Color(1f, 1f, 1f, 0.1f);
         private Color fillerColor = new Color(1f, 1f, 1f, 0.5f);
-        int count;
+        int selectedEntry;
 
         public ToolMenu(Game1 game)
         {
@@ -131,15 +131,15 @@ namespace Physics_Playground
             spriteBatch.Draw(leftUI, Vector2.Zero, uiColor);
             // Draw order matters: the backgrounds first, then the icons over them, then the label.
             spriteBatch.Draw(Global.fillerTexture, Vector2.Zero, fillerColor);
-            count = (int)toolType;
+            selectedEntry = (int)toolType;
             // Draw entries
             for (int i = 0; i < entries.Count; i++)
             {
-                entries[i].Draw(spriteBatch, i == count);
+                entries[i].Draw(spriteBatch, i == selectedEntry);
             }
 
             // Draw text for object shape
-            switch (count)
+            switch (selectedEntry)
             {
                 case 3: spriteBatch.DrawString(Global.ArialFont, "Move Object", new Vector2(162, 400), Color.Black); break;
                 case 4: spriteBatch.DrawString(Global.ArialFont, "Rotate Object", new Vector2(162, 400), Color.Black); break;

@@ -25,7 +25,7 @@ namespace Physics_Playground
         /// <summary>
         /// Index of the selected tool, recomputed from toolType on every Draw before it is read.
         /// </summary>
-        int j;
+        int selectedEntry;
 
         Color uiColor = new Color(1f, 1f, 1f, .1f);
         Color fillerColor = new Color(1f, 1f, 1f, .5f);
@@ -95,22 +95,22 @@ namespace Physics_Playground
             {
                 for (int i = 0; i < entries.Count; i++)
                 {
-                    bool boop;
+                    bool unlocked;
 
                     // Locked entries are passed over even when the cursor is on them, so the
                     // player cannot pick a tool before its level.
                     if (i >= 4)
                     {
                         if (levelReqs[i - 4] <= Global.CurrentLevel)
-                            boop = true;
+                            unlocked = true;
                         else
-                            boop = false;
+                            unlocked = false;
                     }
                     else
-                        boop = true;
+                        unlocked = true;
 
                     // Update runs before the unlock check, so it is called for locked entries too.
-                    if (entries[i].Update(i) && boop)
+                    if (entries[i].Update(i) && unlocked)
                     {
                         Global.soundBank.PlayCue("menu_select2");
                         // Every tool is reset before the new one is chosen, so a half-finished
@@ -174,43 +174,43 @@ namespace Physics_Playground
             spriteBatch.Draw(leftUI, Vector2.Zero, uiColor);
             spriteBatch.Draw(Global.fillerTexture, Vector2.Zero, fillerColor);
 
-            // Maps the selected tool back to its entry index; a ToolType not listed leaves j at
-            // its value from the previous frame.
+            // Maps the selected tool back to its entry index; a ToolType not listed leaves
+            // selectedEntry at its value from the previous frame.
             switch (toolType)
             {
-                case ToolType.Drag: j = 0; break;
-                case ToolType.Rotate: j = 1; break;
-                case ToolType.Erase: j = 2; break;
-                case ToolType.Rectangle: j = 3; break;
-                case ToolType.Circle: j = 4; break;
-                case ToolType.Polygon: j = 5; break;
-                case ToolType.Hinge: j = 6; break;
-                case ToolType.Joint: j = 7; break;
+                case ToolType.Drag: selectedEntry = 0; break;
+                case ToolType.Rotate: selectedEntry = 1; break;
+                case ToolType.Erase: selectedEntry = 2; break;
+                case ToolType.Rectangle: selectedEntry = 3; break;
+                case ToolType.Circle: selectedEntry = 4; break;
+                case ToolType.Polygon: selectedEntry = 5; break;
+                case ToolType.Hinge: selectedEntry = 6; break;
+                case ToolType.Joint: selectedEntry = 7; break;
             }
 
             for (int i = 0; i < entries.Count; i++)
             {
-                bool boop;
+                bool unlocked;
 
                 if (i >= 4)
                 {
                     if (levelReqs[i - 4] <= Global.CurrentLevel)
-                        boop = true;
+                        unlocked = true;
                     else
-                        boop = false;
+                        unlocked = false;
                 }
                 else
-                    boop = true;
+                    unlocked = true;
 
                 // Locked tools are not drawn at all, so the panel only shows buttons the player
                 // can use.
-                if (boop)
-                    entries[i].Draw(spriteBatch, i == j);
+                if (unlocked)
+                    entries[i].Draw(spriteBatch, i == selectedEntry);
             }
 
             // Shows the selected tool's name. The case 8 label has no matching entry or ToolType
-            // mapping, so j never reaches 8 here.
-            switch (j)
+            // mapping, so selectedEntry never reaches 8 here.
+            switch (selectedEntry)
             {
                 case 0:
                     spriteBatch.DrawString(Global.ArialFont, "Move Tool",
