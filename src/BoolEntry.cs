@@ -24,7 +24,7 @@ namespace Physics_Playground
         /// Current value of the edited property, refreshed by UpdateValues and read by Draw to pick
         /// ifTrue or ifFalse.
         /// </summary>
-        private bool True;
+        private bool currValue;
 
         // What is drawn if True/False.
         private string ifTrue;
@@ -86,7 +86,7 @@ namespace Physics_Playground
         }
 
         /// <summary>
-        /// Draw shows the value read by the last call here; an unhandled property leaves True
+        /// Draw shows the value read by the last call here; an unhandled property leaves currValue
         /// unchanged. Calling this after Update in the same frame shows a toggle at once.
         /// </summary>
         public void UpdateValues(GameObject gameObject, int property)
@@ -95,17 +95,17 @@ namespace Physics_Playground
             {
                 // static
                 case 1:
-                    True = gameObject.Body.IsStatic;
+                    currValue = gameObject.Body.IsStatic;
                     break;
 
                 // visible
                 case 5:
-                    True = gameObject.visible;
+                    currValue = gameObject.visible;
                     break;
 
                 // motorOn
                 case 7:
-                    True = gameObject.motor.On;
+                    currValue = gameObject.motor.On;
                     break;
                 
                 // motorClockwise
@@ -117,7 +117,7 @@ namespace Physics_Playground
         public void Draw(SpriteBatch spriteBatch, int property)
         {
             spriteBatch.DrawString(SpriteFont, Text, Position, Color.Black);
-            if (True)
+            if (currValue)
                 spriteBatch.DrawString(SpriteFont, ifTrue, new Vector2(307, Position.Y), Color.Black);
             else
                 spriteBatch.DrawString(SpriteFont, ifFalse, new Vector2(307, Position.Y), Color.Black);

@@ -20,7 +20,7 @@ namespace Physics_Playground
         /// Holds whether the motor spins clockwise. Only UpdateValues refreshes it, so it must run
         /// before Update or Draw.
         /// </summary>
-        private bool True;
+        private bool clockwise;
         private Texture2D Texture;
 
         public DirectionEntry(String text, Texture2D texture, Vector2 position)
@@ -40,8 +40,9 @@ namespace Physics_Playground
         public void Update(GameObject gameObject, int property)
         {
             // Hovering toggles the direction: clockwise becomes counter-clockwise and the reverse.
-            // True is not refreshed here, so the icon keeps its old state until UpdateValues runs.
-            if (True)
+            // The clockwise field is not refreshed here, so the icon keeps its old state until
+            // UpdateValues runs.
+            if (clockwise)
             {
                 if (CollidesWith(Cursor.Position))
                 {
@@ -66,7 +67,7 @@ namespace Physics_Playground
 
         public void UpdateValues(GameObject gameObject, int property)
         {
-            True = gameObject.motor.Direction == Direction.Clockwise;
+            clockwise = gameObject.motor.Direction == Direction.Clockwise;
         }
 
         public void Draw(SpriteBatch spriteBatch, int property)
@@ -74,7 +75,7 @@ namespace Physics_Playground
             spriteBatch.DrawString(SpriteFont, Text, Position, Color.Black);
 
             // The unflipped icon means clockwise, the mirrored one counter-clockwise.
-            if (True)
+            if (clockwise)
             {
                 spriteBatch.Draw(Texture, new Vector2(314, Position.Y + 4), null, Color.White, 0, Vector2.Zero, 0.9f, SpriteEffects.None, 0);
             }

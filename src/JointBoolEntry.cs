@@ -17,7 +17,7 @@ namespace Physics_Playground
         private Vector2 Position;
         private String Text;
         private SpriteFont SpriteFont;
-        private Boolean True;
+        private Boolean currValue;
         private String ifTrue;
         private String ifFalse;
 
@@ -54,14 +54,14 @@ namespace Physics_Playground
         public void UpdateValues(GameJoint gameJoint, int property)
         {
             // Draw reads this cached copy, so it shows the flag as of the last UpdateValues call.
-            True = gameJoint.visible;
+            currValue = gameJoint.visible;
         }
 
         public void Draw(SpriteBatch spriteBatch, int property)
         {
             spriteBatch.DrawString(SpriteFont, Text, Position, Color.Black);
             
-            if (True)
+            if (currValue)
             {
                 // Both labels sit at x 307 whatever Position.X is.
                 spriteBatch.DrawString(SpriteFont, ifTrue, new Vector2(307, Position.Y), Color.Black);

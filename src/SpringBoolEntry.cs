@@ -20,7 +20,7 @@ namespace Physics_Playground
         private string Text;
         private SpriteFont SpriteFont;
 
-        private bool True;
+        private bool currValue;
         private string ifTrue;
         private string ifFalse;
 
@@ -64,14 +64,14 @@ namespace Physics_Playground
         public void UpdateValues(GameSpring gameSpring, int property)
         {
             // Caches the flag for Draw, so Draw shows the last value read here.
-            True = gameSpring.visible;
+            currValue = gameSpring.visible;
         }
 
         public void Draw(SpriteBatch spriteBatch, int property)
         {            
             spriteBatch.DrawString(SpriteFont, Text, Position, Color.Black);
 
-            if (True)
+            if (currValue)
             {
                 spriteBatch.DrawString(SpriteFont, ifTrue, new Vector2(307, Position.Y), Color.Black);
             }
