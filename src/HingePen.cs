@@ -26,7 +26,7 @@ namespace Physics_Playground
         /// Position within indexes of the current selection; it stays within 1..Length-1 while a
         /// pin is pending.
         /// </summary>
-        private int i = 0;
+        private int candidateIndex = 0;
 
         public HingePen()
         {
@@ -58,18 +58,18 @@ namespace Physics_Playground
                     }
                     else
                     {
-                        i = 0;
+                        candidateIndex = 0;
                         indexes = new int[1];
                         indexes[0] = -1;
 
                         // Collects every object under the cursor, in list order, so overlapping
                         // objects can be cycled.
-                        foreach (GameObject block in game.gameObjects)
+                        foreach (GameObject gameObject in game.gameObjects)
                         {
-                            if (block.CollidesWith(Camera.GetWorldPosition(Cursor.Position)))
+                            if (gameObject.CollidesWith(Camera.GetWorldPosition(Cursor.Position)))
                             {
                                 Array.Resize(ref indexes, indexes.Length + 1);
-                                indexes[indexes.Length - 1] = game.gameObjects.IndexOf(block);
+                                indexes[indexes.Length - 1] = game.gameObjects.IndexOf(gameObject);
                             }
                         }
 
@@ -82,7 +82,7 @@ namespace Physics_Playground
 
                             // Starts with the last hit in list order.
                             selectionIndex = indexes[indexes.Length - 1];
-                            i = indexes.Length - 1;
+                            candidateIndex = indexes.Length - 1;
                             game.gameObjects[selectionIndex].selected = true;
                         }
                     }
@@ -95,13 +95,13 @@ namespace Physics_Playground
                 {
                     if (indexes.Length > 1)
                     {
-                        if (i == 1)
+                        if (candidateIndex == 1)
                         {
-                            i = indexes.Length - 1;
+                            candidateIndex = indexes.Length - 1;
                         }
                         else
                         {
-                            i--;
+                            candidateIndex--;
                         }
 
                         if (selectionIndex != -1)
@@ -109,7 +109,7 @@ namespace Physics_Playground
                             game.gameObjects[selectionIndex].selected = false;
                         }
 
-                        selectionIndex = indexes[i];
+                        selectionIndex = indexes[candidateIndex];
                         game.gameObjects[selectionIndex].selected = true;
                     }
                 }
