@@ -50,7 +50,7 @@ namespace Physics_Playground
         {
             // Takes the joint out of the physics step; the remove flag lets the owner drop this
             // wrapper.
-            Global.PhysicsSimulator.Remove((Joint)this.pinJoint);
+            Global.PhysicsSimulator.Remove(this.pinJoint);
             this.remove = true;
         }
 

@@ -40,16 +40,14 @@ namespace Physics_Playground
                     indexIteration = 0;
                     indexes = new int[1];
                     indexes[0] = -1;
-                    GameObject go;
                     //collect all game objects intersecting the cursor, select the last one
-                    foreach (var gameObject in game.gameObjects)
+                    foreach (GameObject gameObject in game.gameObjects)
                     {
-                        go = gameObject as GameObject;
-                        if (go.CollidesWith(Camera.GetWorldPosition(Cursor.Position)))
+                        if (gameObject.CollidesWith(Camera.GetWorldPosition(Cursor.Position)))
                         {
                             // The array grows by one element for each hit.
                             Array.Resize<int>(ref indexes, indexes.Length + 1);
-                            indexes[indexes.Length - 1] = game.gameObjects.IndexOf(go);
+                            indexes[indexes.Length - 1] = game.gameObjects.IndexOf(gameObject);
                         }
                     }
                     // With no hit, the current selection stays, but the hit list now holds only
