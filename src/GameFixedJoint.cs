@@ -45,24 +45,24 @@ namespace Physics_Playground
 
         public override JointInfo GetInfo(List<GameObject> gameObjects)
         {
-            JointInfo temp = new JointInfo();
-            temp.Type = "Single";
+            JointInfo info = new JointInfo();
+            info.Type = "Single";
 
             // Stores the list index of the pinned body; if several entries share the body, the
             // last one wins.
-            foreach (GameObject body in gameObjects)
+            foreach (GameObject gameObject in gameObjects)
             {
-                if (body.Body == Body1)
+                if (gameObject.Body == Body1)
                 {
-                    temp.Body1 = gameObjects.IndexOf(body);
+                    info.Body1 = gameObjects.IndexOf(gameObject);
                 }
             }
 
             // Saves the absolute world anchor, not the offset given to the constructor.
-            temp.Anchor1 = fixedRevoluteJoint.Anchor;
-            temp.Visible = visible;
+            info.Anchor1 = fixedRevoluteJoint.Anchor;
+            info.Visible = visible;
 
-            return temp;
+            return info;
         }
     }
 }

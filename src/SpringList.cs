@@ -68,9 +68,9 @@ namespace Physics_Playground
             _markedForRemovalList.Clear();
         }
 
-        internal static bool IsDisposed(Spring controller)
+        internal static bool IsDisposed(Spring spring)
         {
-            return controller.IsDisposed;
+            return spring.IsDisposed;
         }
 
         public delegate void ContentsChangedEventHandler(Spring spring);
