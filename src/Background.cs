@@ -16,8 +16,8 @@ namespace Physics_Playground
             backgroundTexture = Global.backgroundTexture;
 
             Random r = new Random();
-            int constant = 834;
-            int temp = 0;
+            int spacing = 834;
+            int previousLayer = 0;
             float x = 0f;
 
             // Two layers: i = 1 for low clouds and i = 3 for high ones.
@@ -25,12 +25,12 @@ namespace Physics_Playground
             {
                 for (int j = 0; j < 15; j++) // Wideness
                 {
-                    // temp remembers the layer, so x restarts from a new random start once per
-                    // layer.
-                    if (temp != i)
+                    // previousLayer remembers the layer, so x restarts from a new random start once
+                    // per layer.
+                    if (previousLayer != i)
                     {
-                        x = r.Next(-6400, -5120); ; // Starting X position
-                        temp = i;
+                        x = r.Next(-6400, -5120); // Starting X position
+                        previousLayer = i;
                     }
 
                     int w;
@@ -50,7 +50,7 @@ namespace Physics_Playground
                     float y;
                     // Clouds are 834 apart: with a start in [-6400, -5120), the 15 clouds of a
                     // layer span roughly x = -5566 to 7389.
-                    x += constant;
+                    x += spacing;
                     switch (w)
                     {
                         case 1:
