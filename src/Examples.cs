@@ -186,13 +186,13 @@ namespace Physics_Playground
         }
 
         /// <summary>
-        /// A motorised wheel pinned at its centre to point (x, y) of the body, in its group.
+        /// A motorised wheel pinned at its centre to point (x, y) of the vehicle, in its group.
         /// </summary>
-        static void Wheel(Game1 game, GameObject body, float x, float y, float radius, Direction direction, float speed)
+        static void Wheel(Game1 game, GameObject vehicle, float x, float y, float radius, Direction direction, float speed)
         {
-            GameObject wheel = Ball(game, body.Body.Position.X + x, body.Body.Position.Y + y, radius);
-            wheel.Geom.CollisionGroup = body.Geom.CollisionGroup;
-            Pin(game, body, wheel, wheel.Body.Position.X, wheel.Body.Position.Y);
+            GameObject wheel = Ball(game, vehicle.Body.Position.X + x, vehicle.Body.Position.Y + y, radius);
+            wheel.Geom.CollisionGroup = vehicle.Geom.CollisionGroup;
+            Pin(game, vehicle, wheel, wheel.Body.Position.X, wheel.Body.Position.Y);
             SetMotor(wheel, direction, speed, 200000);
         }
     }
