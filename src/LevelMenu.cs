@@ -17,8 +17,8 @@ namespace Physics_Playground
         int width = 5;
         int height = 4;
         int numLevels = 20;
-        float currScale = 0.2f;
-        float dS = 0.35f;
+        float currAlpha = 0.2f;
+        float dAlpha = 0.35f;
 
         public LevelMenu() : base("Select Level")
         {
@@ -121,18 +121,18 @@ namespace Physics_Playground
         public override void Draw(SpriteBatch spriteBatch, GameTime gameTime)
         {
             //random stuff just to make selected option seem kind of flashy
-            currScale += dS * (float) gameTime.ElapsedGameTime.TotalSeconds;
+            currAlpha += dAlpha * (float) gameTime.ElapsedGameTime.TotalSeconds;
             // Alpha bounces between 0.2 and 0.45, at 0.35 per second it takes about 0.7 s each
             // way.
-            if (currScale > 0.45f)
+            if (currAlpha > 0.45f)
             {
-                currScale = 0.45f;
-                dS = -dS;
+                currAlpha = 0.45f;
+                dAlpha = -dAlpha;
             }
-            else if (currScale < 0.2f)
+            else if (currAlpha < 0.2f)
             {
-                currScale = 0.2f;
-                dS = -dS;
+                currAlpha = 0.2f;
+                dAlpha = -dAlpha;
             }
 
             spriteBatch.Draw(Global.AllLevelsTexture, Vector2.Zero, Color.White);
@@ -140,7 +140,7 @@ namespace Physics_Playground
             //center the Rectangle around the selected option
             spriteBatch.Draw(Global.pixelTexture,
                 new Rectangle(128 + (int)((selectedEntry % width) * 215.5f), 72 + (selectedEntry / width) * 149, 161, 129),
-                new Color(Color.White, currScale));
+                new Color(Color.White, currAlpha));
 
             // Every index from LevelsUnlocked to the end is locked, so unlocked levels must form a
             // prefix.
