@@ -88,7 +88,7 @@ namespace Physics_Playground
         }
 
         /// <summary>
-        /// Returns whether the current textSelect geom collides with the position parameter.
+        /// Returns whether selectGeom collides with the position parameter.
         /// </summary>
         private bool CollidesWithSelect(Vector2 position)
         {
